@@ -163,7 +163,7 @@ public class Analytics : MonoBehaviour {
 
 		// Only language indexes 0 and 1 are mapped; any other keeps the previous value. IdWersja
 		// must hold an integer or Convert throws.
-		BazaDanych.DoBionicl (languages, Convert.ToInt32(PlayerPrefs.GetString("IdWersja")), IdGame);
+		BazaDanych.DoBralenix (languages, Convert.ToInt32(PlayerPrefs.GetString("IdWersja")), IdGame);
 	}
 
 	void Logowanie(){

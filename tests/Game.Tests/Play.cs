@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>A run of the game through the start, as a player types it.</summary>
+public sealed class Play : IDisposable
+{
+	public const int ServerPort = 18085;
+	public readonly string Data;
+	public readonly Session Session;
+	public string Screen;
+	/// <summary>Every printout of the run, in order.</summary>
+	public string History = "";
+
+	// The game's server addresses go to this machine, as the README's start does with http_proxy.
+	[ModuleInitializer]
+	internal static void Proxy() { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ServerPort); }
+
+	public Play(string data = null)
+	{
+		Data = data ?? Directory.CreateTempSubdirectory("tt-").FullName;
+		Session = new Session(Data, seed: 7);
+		Screen = Session.Screen();
+	}
+
+	public string Do(params string[] commands)
+	{
+		foreach (string c in commands) { Screen = Session.Do(c); History += Screen; }
+		return Screen;
+	}
+
+	/// <summary>The number of the first control of that kind whose text (or art) contains what.</summary>
+	public int Number(string kind, string what)
+	{
+		foreach (string line in Screen.Split('\n'))
+		{
+			Match m = Regex.Match(line, "^ *(\\d+) " + kind + " \"(.*)\" \\(.*?\\)(?: \\[(.*?)\\])?");
+			if (m.Success && (m.Groups[2].Value.Contains(what) || m.Groups[3].Value == what)) return int.Parse(m.Groups[1].Value);
+		}
+		throw new Exception(kind + " " + what + " not on screen:\n" + Screen);
+	}
+
+	public bool Shows(string text) { return Screen.Split('\n').Any(l => l.Contains(text) && !l.EndsWith(" hidden")); }
+
+	public string Scene { get { return Regex.Match(Screen, "== scene (\\w+)").Groups[1].Value; } }
+
+	/// <summary>First start: the language choice, then the menu with its buttons faded in.</summary>
+	public Play ToMenu(string language = "English")
+	{
+		Do("click " + language, "click Start", "wait 1");
+		return this;
+	}
+
+	/// <summary>New game from the menu: captions with Next, then the form filled in (name, gender, avatar, colour).</summary>
+	public Play NewGameForm(string name)
+	{
+		Do("click New game", "wait 3");
+		for (int i = 0; i < 7; i++) Do("click next", "wait 2.5");
+		Do("click Create", "wait 2");
+		if (name != null) Do("type " + Number("TextArea", "") + " " + name);
+		Do("click male", "click avatar3", "click " + Number("Button", "swatch"), "wait 1");
+		return this;
+	}
+
+	public void Dispose() { try { Directory.Delete(Data, true); } catch (IOException) { } }
+}
