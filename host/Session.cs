@@ -31,7 +31,7 @@ public class Session
 			case 1: MenuScenes.Languages(); break;
 			case 2: MenuScenes.Menu(); break;
 			case 3: MenuScenes.Ads(); break;
-			default: End("The Game scene is not in this build yet."); break;
+			case 4: GameScene.Build(); break;
 		}
 	}
 
@@ -118,13 +118,9 @@ public class Session
 			UnityEngine.UI.Text t = go.GetComponent<UnityEngine.UI.Text>();
 			if (t != null && t.enabled && t.text != "") sb.Append("  text ").Append(go.name).Append(": ").Append(Flat(t.text)).Append('\n');
 		}
-		string last = null; int times = 0;
-		foreach (string l in Player.TakeLog().Append(null))
-		{
-			if (l == last) { times++; continue; }
-			if (last != null) sb.Append("  log ").Append(Flat(last)).Append(times > 1 ? " (x" + times + ")" : "").Append('\n');
-			last = l; times = 1;
-		}
+		// Each distinct line once, with how often it came, in the order of its first showing.
+		foreach (var g in Player.TakeLog().GroupBy(l => l))
+			sb.Append("  log ").Append(Flat(g.Key)).Append(g.Count() > 1 ? " (x" + g.Count() + ")" : "").Append('\n');
 		if (Ended) sb.Append("== ").Append(EndMessage).Append('\n');
 		return sb.ToString();
 	}

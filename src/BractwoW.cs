@@ -441,10 +441,10 @@ public class BractwoW : MonoBehaviour
                     GUI.backgroundColor = GUI_C[18];
                     if (GUI.Button(GUI_R[18], LG_Script.TextString[332], GUI_S[18]) && !AnimPotion)//Dostępny
                     {
-                        // ID_Pakietu 4..9 minus 4 gives the ability index 0..5 into
-                        // ZdolnosciBractwa. For example, brother 2 with the right potion gives 7 -
-                        // 4 = 3.
-                        IdZdolnosci = ID_Pakietu - 4;
+                        // The chosen brother and potion give the ability index 0..5 into
+                        // ZdolnosciBractwa. For example, brother 2 with the right potion gives 4 -
+                        // 1 = 3.
+                        IdZdolnosci = IdPakietGD - 1;
                         AnimPotion = true;
                     }
                 }

@@ -343,7 +343,7 @@ public class GUIVideo : MonoBehaviour
                                 guiBack.ZarobionoWSumia += (int)VideoList[i].monety;
                                 VideoList.Remove(VideoList[i]);
                             }
-                            if (VideoList.Count > 0)
+                            if (VideoList.Count > i)
                             {
                                 VideoList[i].Napis1.normal.textColor = new Color(VideoList[i].Napis1.normal.textColor.r, VideoList[i].Napis1.normal.textColor.g, VideoList[i].Napis1.normal.textColor.b, VideoList[i].a2);
                                 VideoList[i].Napis2.normal.textColor = new Color(VideoList[i].Napis2.normal.textColor.r, VideoList[i].Napis2.normal.textColor.g, VideoList[i].Napis2.normal.textColor.b, VideoList[i].a2);

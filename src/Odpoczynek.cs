@@ -515,9 +515,6 @@ public class Odpoczynek : MonoBehaviour
             }
 
             animOn = true;
-            // Saving happens after the totals are computed in stage 0 but before they are reset in
-            // toBiuro, so the saved coins are the previous balance, not this day's sum.
-            Save();
             etapExit = 2;
         }
         else if (etapExit == 2)
@@ -634,6 +631,9 @@ public class Odpoczynek : MonoBehaviour
             // This reassigns popSaldo from monety, which was just set to suma, so it ends up with
             // the same value as line 552.
             popSaldo = (int)(guiBack.monety);
+
+            // Saved once the day is settled: the new balance, the next day and the level gained.
+            Save();
 
             etapExit = 2;
         }

@@ -501,6 +501,7 @@ public class Tagi : MonoBehaviour
                 // The first suggestion is preselected, which matches the blue colour set on style
                 // 7 below.
                 Name = Name1;
+                IdTagu = 0;
             }
             else if (IdAnim == 2)
             {

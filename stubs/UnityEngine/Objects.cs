@@ -9,7 +9,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name { get; set; }
+		string objectName;
+		/// <summary>A component's name is its GameObject's name, as in Unity.</summary>
+		public virtual string name { get { return objectName; } set { objectName = value; } }
 
 		/// <summary>Deep copy of a GameObject hierarchy and its components, as Unity clones a prefab.</summary>
 		public static Object Instantiate(Object original)
@@ -30,7 +32,7 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool activeSelf = true;
+		public bool activeSelf { get; internal set; } = true;
 		public Transform transform { get; private set; }
 		public GameObject gameObject { get { return this; } }
 
@@ -97,7 +99,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; private set; }
 		public Transform transform { get { return gameObject.transform; } }
-		internal void Attach(GameObject go) { gameObject = go; name = go.name; }
+		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		internal void Attach(GameObject go) { gameObject = go; }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 
 		internal Component CloneComponent()
