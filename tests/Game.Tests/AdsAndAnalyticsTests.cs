@@ -13,7 +13,7 @@ public class AdsAndAnalyticsTests
 		using var p = new Play();
 		p.ToMenu().NewGameForm("Kasia").Do("click Create channel", "wait 2.2");
 		Assert.Equal("ADS", p.Scene);
-		Assert.True(p.Shows("Advertisement"));
+		p.See("Advertisement");
 		Assert.Contains("log Ad playing: defaultVideoAndPictureZone", p.History);
 		p.Do("wait 1", "click rewarded_ad");
 		Assert.Contains("log Ad playing: rewardedVideoZone", p.Screen);
@@ -78,7 +78,7 @@ public class AdsAndAnalyticsTests
 	{
 		using var p = new Play();
 		p.ToMenu();
-		Assert.True(p.Shows("New game"));
+		p.See("New game");
 		Assert.Matches("log Error: couldn't connect to host \\(x\\d+\\)", p.History);
 		Assert.Null(Id(p, "IdGame.txt"));
 	}

@@ -9,10 +9,10 @@ public class MenuTests
 	{
 		using var p = new Play();
 		p.Do("click English");
-		Assert.True(p.Shows("Button \"Start\""));
+		p.See("Button \"Start\"");
 		Assert.False(p.Shows("New game"));
 		p.Do("click Start", "wait 1");
-		foreach (string b in new[] { "New game", "Load game", "About", "Language" }) Assert.True(p.Shows(b), b);
+		foreach (string b in new[] { "New game", "Load game", "About", "Language" }) p.See(b);
 		p.Do("click studio-site");
 		Assert.Contains("log OpenURL http://studio-site.example/tt\n", p.Screen);
 	}
@@ -23,13 +23,13 @@ public class MenuTests
 		using var p = new Play();
 		Assert.Equal("Languages", p.Scene);
 		p.ToMenu("English");
-		Assert.True(p.Shows("New game"));
+		p.See("New game");
 		using var next = new Play(p.Data);
 		Assert.Equal("Menu", next.Scene);
 		next.Do("click Start", "wait 1", "click Language", "wait 3");
 		Assert.Equal("Languages", next.Scene);
 		next.Do("click Polski", "click Start", "wait 1");
-		Assert.True(next.Shows("Nowa gra"));
+		next.See("Nowa gra");
 	}
 
 	[Fact]
@@ -55,7 +55,7 @@ public class MenuTests
 		using var p = new Play();
 		p.ToMenu().Do("click Load game", "wait 2");
 		Assert.Equal("Menu", p.Scene);
-		Assert.True(p.Shows("Load game"));
+		p.See("Load game");
 		p.NewGameForm("Kasia").Do("click Create channel", "wait 8");
 		using var next = new Play(p.Data);
 		next.Do("click Start", "wait 1", "click Load game", "wait 1");
@@ -67,15 +67,15 @@ public class MenuTests
 	{
 		using var p = new Play();
 		p.ToMenu().Do("click About", "wait 2");
-		Assert.True(p.Shows("Adam \"Pixel\" Nowak"));
-		Assert.True(p.Shows("Piotr Lis"));
+		p.See("Adam \"Pixel\" Nowak");
+		p.See("Piotr Lis");
 		p.Do("click Download", "click Website");
 		int social = p.Number("Button", "social");
 		p.Do("click " + social, "click " + (social + 1), "click " + (social + 2));
 		foreach (string url in new[] { "http://studio-site.example/tt/en/#download", "http://studio-site.example/tt/en", "http://twitter.com/SampleDeveloper", "http://facebook.com/SampleGamePage", "http://youtube.com/SampleDeveloper" })
 			Assert.Contains("log OpenURL " + url + "\n", p.History);
 		p.Do("click Back", "wait 3");
-		Assert.True(p.Shows("New game"));
+		p.See("New game");
 		Assert.False(p.Shows("Piotr Lis"));
 	}
 }

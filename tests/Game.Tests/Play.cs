@@ -45,6 +45,9 @@ public sealed class Play : IDisposable
 		throw new Exception(kind + " " + what + " not on screen:\n" + Screen);
 	}
 
+	/// <summary>Fails, with the screen, unless the text is on a control that can be seen.</summary>
+	public void See(string text) { Assert.True(Shows(text), "not seen: " + text + "\n" + Screen); }
+
 	public bool Shows(string text) { return Screen.Split('\n').Any(l => l.Contains(text) && !l.EndsWith(" hidden")); }
 
 	public string Scene { get { return Regex.Match(Screen, "== scene (\\w+)").Groups[1].Value; } }
@@ -64,6 +67,13 @@ public sealed class Play : IDisposable
 		Do("click Create", "wait 2");
 		if (name != null) Do("type " + Number("TextArea", "") + " " + name);
 		Do("click male", "click avatar3", "click " + Number("Button", "swatch"), "wait 1");
+		return this;
+	}
+
+	/// <summary>A new game through the menu, the form and the interstitial, into the office.</summary>
+	public Play ToOffice(string name = "Kasia")
+	{
+		ToMenu().NewGameForm(name).Do("click Create channel", "wait 8");
 		return this;
 	}
 
