@@ -168,7 +168,7 @@ static partial class GameScene
 		c.GUI_C = Cs(14, Lit);
 		c.GUI_C[0] = Unlit; c.GUI_C[11] = Unlit; c.GUI_C[12] = C(0.2f, 0.2f, 0.25f, 0); c.GUI_C[13] = Unlit;
 		for (int i = 0; i < 10; i++) c.NapisDown.Add("tip " + i);
-		c.popSaldo = 100;
+		c.popSaldo = 100; c.Lvl = 1;
 		c.pomniejszPrzycisk = 0;
 	}
 

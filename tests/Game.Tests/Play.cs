@@ -77,5 +77,34 @@ public sealed class Play : IDisposable
 		return this;
 	}
 
+	static string savedDay2;
+
+	/// <summary>
+	/// A loaded game: a new channel that rested once (so the game saved day 2), with some saved
+	/// values changed in its PlayerPrefs file ("t\tkey\tvalue", t = i, f or s), then Load game.
+	/// </summary>
+	public static Play FromSave(params string[] prefs)
+	{
+		if (savedDay2 == null)
+		{
+			var first = new Play();
+			first.ToOffice().Do("click rest", "wait 4", "click 0", "wait 2");
+			savedDay2 = first.Data;
+		}
+		string data = Directory.CreateTempSubdirectory("tt-").FullName;
+		string file = Path.Combine(data, "PlayerPrefs.txt");
+		var lines = File.ReadAllLines(Path.Combine(savedDay2, "PlayerPrefs.txt")).ToList();
+		foreach (string pref in prefs)
+		{
+			string key = pref.Split('\t')[1];
+			lines.RemoveAll(l => l.Split('\t')[1] == key);
+			lines.Add(pref);
+		}
+		File.WriteAllLines(file, lines);
+		var p = new Play(data);
+		p.Do("click Start", "wait 1", "click Load game", "wait 6");
+		return p;
+	}
+
 	public void Dispose() { try { Directory.Delete(Data, true); } catch (IOException) { } }
 }
