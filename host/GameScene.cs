@@ -91,7 +91,7 @@ static partial class GameScene
 		odpoczynek.centrumPowiadomien = cp; odpoczynek.elemetyMask = mask; odpoczynek.TubeSteam = tube; odpoczynek.bractwoW = bractwo;
 		okno.tubeStim = tube;
 		pow.downB = back; pow.cp_NewList = cpNew; pow.cp = cp;
-		cp.Panel = panel; cp.Powiadomienia = lista.transform;
+		cp.guiBack = back; cp.Panel = panel; cp.Powiadomienia = lista.transform;
 
 		cpNew.loadGame = load; cpNew.centrumPowiadomien = cp; cpNew.powiadomienia = pow; cpNew.GO = template; cpNew.Powiadomienia = lista.transform;
 		load.guiBack = back; load.guiKariera = kar; load.guiUpBelka = up; load.guiVideo = video; load.centrumPowiadomien = cp; load.odpoczynek = odpoczynek;

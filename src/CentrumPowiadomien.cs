@@ -6,9 +6,11 @@ using System.Collections.Generic;
 /// Wiadomosci, with their uGUI rows under Panel. The top bar's bell asks for it to open or close
 /// (Anim); opening clears the unread count. A row whose Button child is active opens its letter
 /// (the child's name is the letter's index) in a window that slides down from above the screen.
+/// Leaving the office for another screen closes it.
 /// </summary>
 public class CentrumPowiadomien : MonoBehaviour {
 
+	public GUIBack guiBack;
 	public GameObject Panel;
 	public Transform Powiadomienia;
 
@@ -85,6 +87,10 @@ public class CentrumPowiadomien : MonoBehaviour {
 	}
 
 	void Update () {
+		// The centre belongs to the office: it closes when another screen covers the office.
+		if(CP && guiBack.GUI_C[6].a < 1)
+			Anim = true;
+
 		if(Anim && !On && !OFF){
 			if(!CP){
 				On = true;

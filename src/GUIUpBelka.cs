@@ -408,7 +408,7 @@ public class GUIUpBelka : MonoBehaviour {
             {
                 GUI_S[9].normal.background = GUI_S[9].onHover.background;
             }
-            else if(GUI_S[9].normal.background != GUI_S[9].onNormal.background)
+            else if(centrumPowiadomien.NewList == 0 && GUI_S[9].normal.background != GUI_S[9].onNormal.background)
             {
                 GUI_S[9].normal.background = GUI_S[9].onNormal.background;
             }
