@@ -396,8 +396,8 @@ static partial class GameScene
 			R(20, 116, 400, 34),    // 1 title
 			R(620, 116, 100, 34),   // 2 store button
 			R(730, 116, 100, 34),   // 3 exit button
-			R(20, 160, 300, 36),    // 4 first owned game (the next ones below)
-			R(330, 160, 500, 36),   // 5 its recorded count and interest
+			R(20, 156, 300, 24),    // 4 first owned game (the next ones 30 below: all 9 fit above y 426)
+			R(330, 156, 500, 24),   // 5 its recorded count and interest
 			R(20, 160, 600, 36));   // 6 no games yet
 		c.GUI_S = L(S(0, Clear, "games_background"), S(20, Clear), S(16, Clear, "button"), S(16, Clear, "button"),
 			S(16, Clear, "game_row"), S(14, Clear), S(16, Clear));

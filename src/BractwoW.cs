@@ -959,8 +959,8 @@ public class BractwoW : MonoBehaviour
         {
             przesunPotion_1 += przesunPotion_1 * 15f * Time.deltaTime;
 
-            // An even ID_Pakietu is always the left potion (15), matching the mapping in SGUI.
-            if (ID_Pakietu % 2 == 0)
+            // An even ability index is always the left potion (15), matching the mapping in SGUI.
+            if (IdZdolnosci % 2 == 0)
             {
                 ID_Rect = 15;
             }
@@ -975,7 +975,7 @@ public class BractwoW : MonoBehaviour
                 przesunPotion_1 = 1f;
 
                 // PotionTexture is indexed with 3..8 here, so it needs at least 9 entries.
-                GUI_S[19].normal.background = PotionTexture[ID_Pakietu - 1];
+                GUI_S[19].normal.background = PotionTexture[IdZdolnosci + 3];
                 // Rect 19 snaps back to rest so the potion flies along the same path as the
                 // brother.
                 GUI_R[19] = GUI_RS[19];
