@@ -61,7 +61,7 @@ public class AdsAndAnalyticsTests
 		string taken = Id(p, "IdGame.txt");
 		File.Delete(Path.Combine(p.Data, "IdGame.txt"));
 		File.Delete(Path.Combine(p.Data, "System/data/TT/IdTT.txt"));
-		Analytics an = UnityEngine.Player.Objects.Select(o => o.GetComponent<Analytics>()).First(a => a != null);
+		Analytics an = Play.Component<Analytics>();
 		// The stats post switched AnalyticsBase's object off; a fresh install would still have it on.
 		an.BazaDanych.gameObject.SetActive(true);
 		an.CreateID = true; an.etapCreateIdGame = 1; an.Generate = false; an.KeyGenerate = taken;

@@ -15,8 +15,6 @@ public class CityTests
 	static void Enter(Play p, int x) { p.Do(Building(p, x)); p.Do(Building(p, x), "wait 3"); }
 
 	/// <summary>The HUD's coins (after the counter has eased).</summary>
-	static int Coins(Play p) { return int.Parse(Regex.Match(p.Screen, "Box \"(-?\\d+) \\$\" \\(550,62,").Groups[1].Value); }
-
 	/// <summary>A line of the day summary: the labels box and the values box split alike on " / ".</summary>
 	internal static string Summary(Play p, string label)
 	{
@@ -25,8 +23,6 @@ public class CityTests
 		string[] ls = Regex.Match(labels, "\"(.*)\" \\(").Groups[1].Value.Split(" / "), vs = Regex.Match(values, "\"(.*)\" \\(").Groups[1].Value.Split(" / ");
 		return vs[System.Array.IndexOf(ls, label)];
 	}
-
-	static T Component<T>() where T : UnityEngine.Component { return UnityEngine.Player.Objects.Select(o => o.GetComponent<T>()).First(c => c != null); }
 
 	[Fact]
 	public void CityPausesTheVideosAndItsBuildingsAreChosenThenEnteredTheOfficeLeadsBack()
@@ -59,21 +55,21 @@ public class CityTests
 		Enter(p, Brotherhood);
 		p.See("Welcome to the Brotherhood!");
 		p.Do("click " + p.Number("Button", "50"), "wait 1");
-		Assert.Equal(450, Coins(p));
+		Assert.Equal(450, p.Coins);
 		p.See("Choose a brother");
 		// Brother 2 and his right potion, then brother 2 clicked again: the ability still comes from the pair.
 		p.Do("click brother_2", "wait 2", "click potion_2b", "wait 2", "click brother_2", "wait 2", "click Gain ability", "wait 1", "wait 1", "wait 1", "wait 1", "wait 1");
 		p.See("Box \"Fast learner\"");
 		p.See("Experience +15%");
 		Assert.Contains("[potion_icon_6]", p.History);
-		Assert.Equal(1.15f, Component<GUIVideo>().wiecejDoswiadczenia_BractwoW, 3);
+		Assert.Equal(1.15f, Play.Component<GUIVideo>().wiecejDoswiadczenia_BractwoW, 3);
 		p.Do("click brotherhood_close", "wait 2");
 		Assert.False(p.Shows("Fast learner"));
 		Enter(p, Brotherhood);
 		p.See("You have already been here today.");
 		p.See("Button \"100\"");
 		p.Do("click " + p.Number("Button", "100"), "wait 1");
-		Assert.Equal(450, Coins(p));
+		Assert.Equal(450, p.Coins);
 		Assert.False(p.Shows("Choose a brother"));
 		p.Do("click brotherhood_close", "wait 2");
 		Enter(p, Office);
@@ -104,7 +100,7 @@ public class CityTests
 			p.See("The Brotherhood is closed to you.");
 			p.See("[price_locked]");
 			p.Do("click " + p.Number("Button", "50"), "wait 2");
-			Assert.Equal(500, Coins(p));
+			Assert.Equal(500, p.Coins);
 			Assert.False(p.Shows("Choose a brother"));
 		}
 		using (var p = Play.FromSave("f\tMonety_##\t49", "f\tKariera_IndexExp_Inne_1\t1"))
@@ -113,7 +109,7 @@ public class CityTests
 			Enter(p, Brotherhood);
 			p.See("[price_locked]");
 			p.Do("click " + p.Number("Button", "50"), "wait 2");
-			Assert.Equal(49, Coins(p));
+			Assert.Equal(49, p.Coins);
 			Assert.False(p.Shows("Choose a brother"));
 		}
 	}
@@ -127,14 +123,14 @@ public class CityTests
 		p.Do("click city", "wait 3");
 		Enter(p, Brotherhood);
 		p.Do("click " + p.Number("Button", "150"), "wait 1");
-		Assert.Equal(350, Coins(p));
+		Assert.Equal(350, p.Coins);
 		p.Do("click brother_2", "wait 2", "click potion_2a", "wait 2", "click Gain ability", "wait 5");
 		Assert.False(p.Shows("Box \"Stamina\""));
 		// Brother 1's left potion: publishing 2 s shorter, for films and games alike.
 		p.Do("click brother_1", "wait 2", "click potion_1a", "wait 2", "click Gain ability", "wait 5");
 		p.See("Box \"Fast publishing\"");
-		Assert.Equal(10, Component<GUIFilm>().Public);
-		Assert.Equal(10, Component<TubeStim>().Public);
+		Assert.Equal(10, Play.Component<GUIFilm>().Public);
+		Assert.Equal(10, Play.Component<TubeStim>().Public);
 		p.Do("click brotherhood_close", "wait 2");
 		Enter(p, Office);
 		p.Do("click rest", "wait 4");

@@ -11,8 +11,6 @@ public class GamesTests
 
 	static Play Games(params string[] prefs) { Play p = Play.FromSave(Gamer.Concat(prefs).ToArray()); p.Do("click Games", "wait 3"); return p; }
 
-	static int Coins(Play p) { return int.Parse(Regex.Match(p.Screen, "Box \"(-?\\d+) \\$\" \\(550,62,").Groups[1].Value); }
-
 	/// <summary>The "Recorded n/max   Interest i" box of a game on the Games screen (the box after its button).</summary>
 	static string Row(Play p, string game)
 	{
@@ -21,8 +19,6 @@ public class GamesTests
 		Assert.True(i >= 0, game + " not on the games screen\n" + p.Screen);
 		return Regex.Match(lines[i + 1], "\"(.*)\"").Groups[1].Value;
 	}
-
-	static T Component<T>() where T : UnityEngine.Component { return UnityEngine.Player.Objects.Select(o => o.GetComponent<T>()).First(c => c != null); }
 
 	/// <summary>Chooses an owned game on the Games screen and answers Record in the message window.</summary>
 	static void Record(Play p, string game) { p.Do("click " + game, "wait 1", "click Record", "wait 1"); }
@@ -71,13 +67,13 @@ public class GamesTests
 	{
 		using var p = Games("f\tMonety_##\t100");
 		p.Do("click Store", "wait 2", "click Buy 60", "wait 1");
-		Assert.Equal(40, Coins(p));
+		Assert.Equal(40, p.Coins);
 		Assert.Equal(2, p.Screen.Split('\n').Count(l => l.Contains("Box \"Owned\"")));
 		Assert.False(p.Shows("Buy 60"));
 		p.Do("click Buy 90", "wait 1");
 		p.See("Not enough coins");
 		p.See("Button \"Buy 90 $\"");
-		Assert.Equal(40, Coins(p));
+		Assert.Equal(40, p.Coins);
 		p.Do("click Back", "wait 1");
 		p.See("Button \"Space Raiders\"");
 		p.Do("click Exit", "wait 2", "click rest", "wait 4");
@@ -104,7 +100,7 @@ public class GamesTests
 		Assert.InRange(earned, 3, 7);
 		p.Do("click Games", "wait 3");
 		Assert.Matches("^Recorded 1/5   Interest (6[6-9]|[78][0-9])$", Row(p, "Block World"));   // 100 - (15..34)
-		Assert.Equal(1, Component<GUIVideo>().NagraneGry);
+		Assert.Equal(1, Play.Component<GUIVideo>().NagraneGry);
 		p.Do("click Exit", "wait 2", "click rest", "wait 4");
 		Assert.Equal("" + earned, CityTests.Summary(p, "Games"));
 	}
@@ -161,7 +157,7 @@ public class GamesTests
 			// Fast publishing bought twice: 12 - 2*2 s.
 			using var p = Games("i\tZdolnosc_Braztwa_0_Zdobyta\t1", "i\tZdolnosc_Braztwa_0_KtoryRaz\t2", "f\t#_TubeStim_Zainteresowanie_0\t" + (i * 100));
 			Record(p, "Block World");
-			Video v = Component<GUIVideo>().VideoList.Single();
+			Video v = Play.Component<GUIVideo>().VideoList.Single();
 			Assert.True(v.Game);
 			Assert.Equal(8f, v.timePublic);
 			views[i] = v.suby;

@@ -50,6 +50,12 @@ public sealed class Play : IDisposable
 
 	public bool Shows(string text) { return Screen.Split('\n').Any(l => l.Contains(text) && !l.EndsWith(" hidden")); }
 
+	/// <summary>A component of the loaded scene, for state the printout cannot show.</summary>
+	public static T Component<T>() where T : UnityEngine.Component { return UnityEngine.Player.Objects.Select(o => o.GetComponent<T>()).First(c => c != null); }
+
+	/// <summary>The coins in the office's top strip.</summary>
+	public int Coins { get { return int.Parse(Regex.Match(Screen, "Box \"(-?\\d+) \\$\" \\(550,62,").Groups[1].Value); } }
+
 	public string Scene { get { return Regex.Match(Screen, "== scene (\\w+)").Groups[1].Value; } }
 
 	/// <summary>First start: the language choice, then the menu with its buttons faded in.</summary>

@@ -49,7 +49,7 @@ public class RestAndSaveTests
 	{
 		using var p = Play.FromSave(Vlogs.Concat(new[] { "f\tNow_Ener_##\t45", "i\tPunkty_Expa_##\t0" }).ToArray());
 		RestSaveSeen.RecordSimpleVlog(p);
-		GUIBack back = RestSaveSeen.Component<GUIBack>();
+		GUIBack back = Play.Component<GUIBack>();
 		float xp = back.now_ener + back.NowyLvlExp;
 		Assert.True(xp >= 50, "the vlog brought too little experience: " + xp);
 		p.Do("click rest", "wait 4");
@@ -110,7 +110,7 @@ public class RestAndSaveTests
 		p.Do("click rest", "wait 4");
 		p.See("Level 3");
 		p.Do("click 0", "wait 3");
-		GUIBack back = RestSaveSeen.Component<GUIBack>();
+		GUIBack back = Play.Component<GUIBack>();
 		Assert.Equal(98, back.max_ener);          // 50 -> 70 -> 98
 		Assert.Equal(130 - 50 - 70, back.now_ener);
 		p.Do("click Career", "wait 2");
@@ -244,10 +244,5 @@ static class RestSaveSeen
 		p.Do("click " + p.Number("Button", "50"), "wait 3", "click brother_2", "wait 2", "click potion_2a", "wait 1", "click Gain ability", "wait 6");
 		p.See("Max energy +2");
 		BackToOffice(p);
-	}
-
-	public static T Component<T>() where T : UnityEngine.Component
-	{
-		return UnityEngine.Player.Objects.Select(o => o.GetComponent<T>()).First(c => c != null);
 	}
 }
