@@ -21,7 +21,6 @@ namespace UnityEngine.Advertisements
 
 		public static bool isSupported { get { return true; } }
 		public static bool allowPrecache { get; set; }
-		public static bool isShowing { get { return playing.Count > 0; } }
 
 		public static void Initialize(string appId, bool testMode) { initialized = true; }
 		public static bool isReady(string zoneId) { return initialized; }

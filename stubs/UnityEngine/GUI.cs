@@ -108,9 +108,7 @@ namespace UnityEngine
 		}
 
 		public static void Box(Rect position, string text, GUIStyle style) { Record("Box", position, text, style); }
-		public static void Box(Rect position, string text) { Record("Box", position, text, null); }
 		public static void Label(Rect position, string text, GUIStyle style) { Record("Label", position, text, style); }
-		public static void Label(Rect position, string text) { Record("Label", position, text, null); }
 
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{

@@ -7,7 +7,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { WindowsEditor, Android, WP8Player, LinuxPlayer }
+	public enum RuntimePlatform { WindowsEditor, Android, WP8Player }
 
 	public static class Application
 	{
@@ -41,7 +41,7 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space, Backspace, Mouse0, Mouse1 }
+	public enum KeyCode { None, Escape, Mouse0 }
 
 	public static class Input
 	{
@@ -116,11 +116,8 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int def) { return Get(key, def); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float def) { return Get(key, def); }
 		public static string GetString(string key) { return Get(key, ""); }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void Save() { Flush(); }
 	}
 }
