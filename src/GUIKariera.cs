@@ -480,7 +480,8 @@ public class GUIKariera : MonoBehaviour
     }
 
     /// <summary>
-    /// Fade-in. Stage 0 raises the background alphas at 5 per second until the accent reaches 1.
+    /// Fade-in. Stage 0 raises the background alphas and the exit button's (which exit() zeroes) at
+    /// 5 per second until the accent reaches 1.
     /// Stage 1 fades in the text and the buy button at 6 per second. Stage 2 enables scrolling
     /// through firstAnim and ends the animation. Alpha is not clamped, so it can pass 1 by a
     /// frame's step.
@@ -492,6 +493,7 @@ public class GUIKariera : MonoBehaviour
             GUI_C[0] += new Color(0, 0, 0, 5 * Time.deltaTime);
             GUI_C[1] += new Color(0, 0, 0, 5 * Time.deltaTime);
             GUI_C[4] += new Color(0, 0, 0, 5 * Time.deltaTime);
+            GUI_C[5] += new Color(0, 0, 0, 5 * Time.deltaTime);
             if (GUI_C[4].a >= 1)
             {
                 etapAnim = 1;

@@ -56,6 +56,8 @@ public class OfficeTests
 		p.Do("click career_exit", "wait 3");
 		p.See("Button \"Videos\"");
 		Assert.False(p.Shows("Button \"Games\""));
+		p.Do("click Career", "wait 2");
+		p.See("[career_exit]");
 	}
 
 	[Fact]
