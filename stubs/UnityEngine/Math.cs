@@ -79,7 +79,6 @@ namespace UnityEngine
 				tx = m.a * n.tx + m.c * n.ty + m.tx, ty = m.b * n.tx + m.d * n.ty + m.ty, set = true };
 		}
 		internal static Matrix4x4 Affine(float a, float b, float c, float d, float tx, float ty) { return new Matrix4x4 { a = a, b = b, c = c, d = d, tx = tx, ty = ty, set = true }; }
-		internal bool IsIdentity { get { Matrix4x4 m = Norm(); return m.a == 1 && m.b == 0 && m.c == 0 && m.d == 1 && m.tx == 0 && m.ty == 0; } }
 	}
 
 	public static class Mathf
