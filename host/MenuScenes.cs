@@ -100,7 +100,7 @@ static class MenuScenes
 		Register reg = Add<Register>(root, r =>
 		{
 			r.menu = menu;
-			r.pomniejszPrzycisk = 0.1f;
+			r.pomniejszPrzycisk = 0.005f;
 			var rects = L(
 				R(0, 0, 854, 480),      // 0 backdrop
 				R(327, 250, 200, 50),   // 1 confirm (drops 160)

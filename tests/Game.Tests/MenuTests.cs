@@ -33,6 +33,14 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void LanguageChoiceIsScaledToTheScreen()
+	{
+		using var p = new Play(width: 1280, height: 720);
+		p.See("Button \"Polski\" (490,240,300,75)");
+		p.See("Button \"English\" (490,345,300,75)");
+	}
+
+	[Fact]
 	public void NewGameIsArmedOnlyWithARealNameAndSavesTheChannel()
 	{
 		using var p = new Play();

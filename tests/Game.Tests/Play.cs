@@ -21,10 +21,10 @@ public sealed class Play : IDisposable
 	[ModuleInitializer]
 	internal static void Proxy() { Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ServerPort); }
 
-	public Play(string data = null)
+	public Play(string data = null, int width = 854, int height = 480)
 	{
 		Data = data ?? Directory.CreateTempSubdirectory("tt-").FullName;
-		Session = new Session(Data, seed: 7);
+		Session = new Session(Data, width, height, seed: 7);
 		Screen = Session.Screen();
 	}
 
@@ -70,6 +70,7 @@ public sealed class Play : IDisposable
 	{
 		Do("click New game", "wait 3");
 		for (int i = 0; i < 7; i++) Do("click next", "wait 2.5");
+		See("Button \"Create channel\"");
 		Do("click Create", "wait 2");
 		if (name != null) Do("type " + Number("TextArea", "") + " " + name);
 		Do("click male", "click avatar3", "click " + Number("Button", "swatch"), "wait 1");
