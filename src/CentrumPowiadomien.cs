@@ -43,6 +43,12 @@ public class CentrumPowiadomien : MonoBehaviour {
 	public float przesunListWiadomosc;
 	public int IdWiadomosci = -1;
 	public bool OtworzList, ZamknijList;
+	/// <summary>
+	/// Scroll of the rows, dragged over the open panel: 0 shows the newest first, below 0 the older ones.
+	/// </summary>
+	public float przesunList;
+	float myszY;
+	bool przewin;
 
 	GameObject LG;
 	Languages LG_Script;
@@ -123,6 +129,14 @@ public class CentrumPowiadomien : MonoBehaviour {
 			}
 		}
 
+		// A drag over the open panel scrolls its rows; CP_List keeps the scroll within the list.
+		float mysz = Screen.height - Input.mousePosition.y;
+		if(Input.GetKeyDown(KeyCode.Mouse0))
+			przewin = CP && IdWiadomosci == -1 && GUI_R[0].Contains(new Vector2(Input.mousePosition.x, mysz));
+		else if(przewin && Input.GetKey(KeyCode.Mouse0))
+			przesunList += mysz - myszY;
+		myszY = mysz;
+
 		if(OtworzList){
 			przesunListWiadomosc -= przesunListWiadomosc * 12 * Time.deltaTime;
 			if(przesunListWiadomosc >= -1){
@@ -160,8 +174,8 @@ public class CentrumPowiadomien : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The open centre: its title, a button on every row that has one (newest first), and the
-	/// opened letter.
+	/// The open centre: its title, a button on every row that has one (newest first; the rows that
+	/// the drag's scroll puts inside the panel), and the opened letter.
 	/// </summary>
 	public void CP_List () {
 		GUI.backgroundColor = GUI_C[0];
@@ -180,11 +194,17 @@ public class CentrumPowiadomien : MonoBehaviour {
 		listy.Sort();
 		listy.Reverse();
 
+		float koniec = GUI_R[0].y + GUI_R[0].height - GUI_R[2].y - listy.Count*(GUI_R[2].height + Liczba_6___H);
+		if(przesunList < koniec)
+			przesunList = koniec;
+		if(przesunList > 0)
+			przesunList = 0;
+
 		GUI.backgroundColor = GUI_C[1];
 		for(int i = 0; i < listy.Count; i++){
-			Rect wiersz = new Rect(GUI_R[2].x, GUI_R[2].y + i*(GUI_R[2].height + Liczba_6___H), GUI_R[2].width, GUI_R[2].height);
-			if(wiersz.y + wiersz.height > GUI_R[0].y + GUI_R[0].height)
-				break;
+			Rect wiersz = new Rect(GUI_R[2].x, GUI_R[2].y + przesunList + i*(GUI_R[2].height + Liczba_6___H), GUI_R[2].width, GUI_R[2].height);
+			if(wiersz.y < GUI_R[2].y || wiersz.y + wiersz.height > GUI_R[0].y + GUI_R[0].height)
+				continue;
 			if(GUI.Button(wiersz, Wiadomosci[listy[i]].Temat, GUI_S[2]) && IdWiadomosci == -1){
 				IdWiadomosci = listy[i];
 				OtworzList = true;

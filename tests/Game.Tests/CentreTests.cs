@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Step 5: the notification centre (the bell, its list, the letters).</summary>
+/// <summary>The notification centre (the bell, its list, the letters).</summary>
 public class CentreTests
 {
 	const string Count = "(826,4,22,20)";
@@ -31,7 +31,7 @@ public class CentreTests
 		Assert.False(p.Shows("is over"));
 		p.Do("click bell", "wait 2", "click city", "wait 2");
 		Assert.False(p.Shows("Notifications"));
-		Assert.False(p.Shows("City map"));
+		Assert.False(p.Shows("Box \"City\""));
 		p.Do("click rest", "wait 4");
 		p.See("Day 2 is over");
 	}
@@ -95,6 +95,26 @@ public class CentreTests
 		p.Do("click Close", "wait 2", "click Your first video", "wait 2");
 		p.See("Box \"Your first video\" (221,122");
 		Assert.StartsWith("Congratulations!", RestSaveSeen.Box(p, "(147,200,560,200)"));
+	}
+
+	[Fact]
+	public void ADragOverTheCentreScrollsToTheOldestLetterAndNoFurther()
+	{
+		// Ten saved letters: the oldest "100 subscribers!", then nine "Your first video"; seven rows fit the panel.
+		var save = Enumerable.Range(1, 9).Select(i => "i\t" + i + "#_centrum_IdTypListu_##\t1").ToList();
+		save.AddRange(new[] { "i\t0#_centrum_IdTypListu_##\t2", "i\tIlosc_Wiadomosci_Centrum_Powiadomien_##\t10" });
+		using var p = Play.FromSave(save.ToArray());
+		p.Do("click bell", "wait 2");
+		Assert.Equal(7, Regex.Matches(p.Screen, "\\[letter_row\\]").Count);
+		Assert.False(p.Shows("100 subscribers!"));
+		p.Do("drag 600 400 600 100");
+		p.See("Button \"100 subscribers!\" (464,438,380,36)");
+		Assert.Equal(7, Regex.Matches(p.Screen, "\\[letter_row\\]").Count);
+		p.Do("click 100 subscribers!", "wait 2");
+		p.See("Box \"100 subscribers!\" (221,122");
+		p.Do("click Close", "wait 2", "drag 600 200 600 450");
+		p.See("Button \"Your first video\" (464,156,380,36)");
+		Assert.False(p.Shows("100 subscribers!"));
 	}
 
 	/// <summary>Each letter of the open centre's list opened in turn: subject, sender, avatar and body; then closed.</summary>
