@@ -279,12 +279,13 @@ public class GUIVideo : MonoBehaviour
 
                         VideoList[i].time += 1 * Time.deltaTime;
 
-                        // At the end, time and the displayed subscribers snap to their exact
+                        // At the end, time, the displayed subscribers and coins snap to their exact
                         // totals. run then hands the row over to the slide and delete handling.
                         if (VideoList[i].timeRec + VideoList[i].timeEdit + VideoList[i].timePublic <= VideoList[i].time)
                         {
                             VideoList[i].time = VideoList[i].timeRec + VideoList[i].timeEdit + VideoList[i].timePublic;
                             VideoList[i].Lsuby = VideoList[i].suby;
+                            VideoList[i].SMonety = ((int)VideoList[i].monety).ToString();
 
                             VideoList[i].run = true;
                         }
@@ -329,8 +330,8 @@ public class GUIVideo : MonoBehaviour
                             }
                             if (VideoList[i].etap2 == 1)
                             {
-                                // Totals are credited once, as the row is removed. The row is only
-                                // drawn again when the list still has items.
+                                // Totals are credited once, as the row is removed. The fade below
+                                // then goes to the row that moved up into this index, if any.
                                 if (VideoList[i].Vlog)
                                 {
                                     odpoczynek.nagrajVlogi += (int)VideoList[i].monety;

@@ -5,7 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Step 3: the Videos screen, vlogs, tags, cooking and the production of videos.</summary>
+/// <summary>The Videos screen, vlogs, tags, cooking and the production of videos.</summary>
 public class VideoTests
 {
 	// ---- helpers (this file only) ----
@@ -331,17 +331,26 @@ public class VideoTests
 
 		Rest(p);  // at 100 subscribers the partnership begins
 		p.Do(Seq(Vlog, "wait 26"));
-		int coins = Number(p, "Box \"(\\d+)\" \\(605,");
 		p.Do("click " + Oldest(p), "wait 1");
 		int earned = Number(p, "Box \"Earned: (\\d+)\"");
 		Assert.InRange(earned, 1, 3);  // (3..7 + 0.2 * 3 earlier vlogs) / 2 below 450 subscribers
-		Assert.InRange(earned - coins, 0, 1);
 		p.Do("click bell", "wait 1");
 		Assert.Single(Regex.Matches(p.Screen, "Button \"100 subscribers!\""));
 		NoErrors(p);
 	}
 
 	// ---- the rules the jobs rest on ----
+
+	[Fact]
+	public void AFinishedRowShowsTheWholeCoinsItPays()
+	{
+		// Five earlier vlogs make the coins whole (3..7 + 0.2 * 5); the row's frame-by-frame count ends just below them.
+		using var p = Play.FromSave(With(Films(0), "f\tSuby_##\t500", "i\t#_partnershipON\t1", "i\t#_TubeTycoon_Vlogi_ProsteVlogiLoncznie\t5"));
+		p.Do(Seq(Vlog, "wait 26"));
+		int coins = Number(p, "Box \"(\\d+)\" \\(605,");
+		p.Do("click " + Oldest(p), "wait 1");
+		Assert.Equal(Number(p, "Box \"Earned: (\\d+)\""), coins);
+	}
 
 	[Fact]
 	public void TagProposalsStopAtThree()
