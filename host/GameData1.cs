@@ -89,7 +89,7 @@ static partial class GameScene
 			S(22, Clear),
 			S(22, Clear),
 			S(22, White, "title_box"),
-			S(18, White, "city_label"));
+			S(18, Clear, "city_label"));
 		c.GUI_C = L(White, White, White, White, White, White,
 			White, White, White,    // 6-8 rest, city, notifications
 			C(1, 1, 1, 0),          // 9 LastName box
@@ -388,7 +388,7 @@ static partial class GameScene
 		c.GUI_C = PageColours();
 	}
 
-	// The games screen and the store are a later step: only what GUIBack and the others read.
+	// The games screen (GUIGra) and the TubeStim store with its games.
 	static void Set(GUIGra c)
 	{
 		c.GUI_R = L(

@@ -15,7 +15,7 @@ static partial class GameScene
 		LanguagesKariera kariera = Add<LanguagesKariera>(lg, l => { l.IDLoad = "|"; l.LanguagesFile = LanguageFiles(); });
 		skala sk = Skala();
 
-		// The notification centre's list: a container, and the inactive row template (notes: the prefab).
+		// The notification centre's list: a container, and the inactive row template that CP_NewList copies.
 		GameObject panel = Go("CentrumPowiadomienPanel");
 		GameObject lista = Go("Powiadomienia");
 		lista.transform.parent = panel.transform;

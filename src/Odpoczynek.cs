@@ -330,7 +330,7 @@ public class Odpoczynek : MonoBehaviour
     {
         // The full-screen transparent button catches a click anywhere. It is ignored while the
         // fade-in or the intro animation is still running, so the next day cannot start before the
-        // summary has been shown and saved.
+        // summary has been shown. The save follows at the end of toBiuro.
         if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), string.Empty) && !ToOdpoczynek && animOn == false)
         {
             ToBiuro = true;

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Step 6: the city, the brotherhood and the shop.</summary>
+/// <summary>The city, the brotherhood and the shop.</summary>
 public class CityTests
 {
 	// The city's building buttons have no style, so they print as Button "" [skin]: found by their rect's x.
@@ -14,7 +14,6 @@ public class CityTests
 	/// <summary>A building: the first click chooses it (its caption shows), the second enters it.</summary>
 	static void Enter(Play p, int x) { p.Do(Building(p, x)); p.Do(Building(p, x), "wait 3"); }
 
-	/// <summary>The HUD's coins (after the counter has eased).</summary>
 	/// <summary>A line of the day summary: the labels box and the values box split alike on " / ".</summary>
 	internal static string Summary(Play p, string label)
 	{
@@ -78,15 +77,18 @@ public class CityTests
 	}
 
 	[Fact]
-	public void ShopShowsItsTitleAndTextAndCloses()
+	public void ShopShowsItsTitleTextAndTheCitySideLabelAndClosesWithThem()
 	{
 		using var p = Play.FromSave();
 		p.Do("click city", "wait 3");
+		Assert.False(p.Shows("City map"));
 		Enter(p, Shop);
 		p.See("Box \"Shop\"");
 		p.See("The shop is closed for renovation.");
+		p.See("City map");
 		p.Do("click shop_close", "wait 2");
 		Assert.False(p.Shows("The shop is closed"));
+		Assert.False(p.Shows("City map"));
 		p.See(CityMap);
 	}
 

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Step 7: the games screen and the TubeStim store.</summary>
+/// <summary>The games screen and the TubeStim store.</summary>
 public class GamesTests
 {
 	/// <summary>The Games career element bought and the top bar laid out for it (Career, then Games).</summary>

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Step 4: rest, day end, save and load.</summary>
+/// <summary>rest, day end, save and load.</summary>
 public class RestAndSaveTests
 {
 	// The Vlogs career element bought in a save (the Videos button in the top bar's second row).
