@@ -82,7 +82,6 @@ public class TubeStim : MonoBehaviour {
 		for(int k = 0; k < Kategorie.Count; k++){
 			ListRenderer kat = new ListRenderer();
 			kat.Kategoria = true;
-			kat.Nazwa = Kategorie[k].NazwaKategorii;
 			kat.NazwaKategorii = Kategorie[k].NazwaKategorii;
 			kat.Pozycja = y;
 			kat.wielkoscKategorii = new Vector2(GUI_R[4].width, GUI_R[4].height);
@@ -103,8 +102,6 @@ public class TubeStim : MonoBehaviour {
 				y += GUI_R[5].height + Liczba_4___H;
 			}
 		}
-		if(Lista.Count > 0)
-			Lista[Lista.Count-1].Koniec = true;
 	}
 
 	/// <summary>

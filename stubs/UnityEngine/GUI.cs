@@ -17,7 +17,6 @@ namespace UnityEngine
 	[Serializable]
 	public class GUIStyle
 	{
-		public string name = "";
 		public GUIStyleState normal = new GUIStyleState(), hover = new GUIStyleState(), active = new GUIStyleState(), focused = new GUIStyleState();
 		public GUIStyleState onNormal = new GUIStyleState(), onHover = new GUIStyleState(), onActive = new GUIStyleState(), onFocused = new GUIStyleState();
 		public int fontSize;
@@ -26,7 +25,7 @@ namespace UnityEngine
 		public GUIStyle() { }
 		public GUIStyle(GUIStyle other)
 		{
-			name = other.name; fontSize = other.fontSize; contentOffset = other.contentOffset;
+			fontSize = other.fontSize; contentOffset = other.contentOffset;
 			normal = other.normal.Copy(); hover = other.hover.Copy(); active = other.active.Copy(); focused = other.focused.Copy();
 			onNormal = other.onNormal.Copy(); onHover = other.onHover.Copy(); onActive = other.onActive.Copy(); onFocused = other.onFocused.Copy();
 		}

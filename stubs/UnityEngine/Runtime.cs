@@ -41,7 +41,7 @@ namespace UnityEngine
 		public static float timeSinceLevelLoad { get; internal set; }
 	}
 
-	public enum KeyCode { None, Escape, Mouse0 }
+	public enum KeyCode { Escape, Mouse0 }
 
 	public static class Input
 	{

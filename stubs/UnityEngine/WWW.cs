@@ -18,18 +18,16 @@ namespace UnityEngine
 	{
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
 		readonly Task task;
-		public string url { get; private set; }
 		public string text { get; private set; } = "";
 		public string error { get; private set; }
 		public bool isDone { get { return task.IsCompleted; } }
 
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
-			task = Post(form);
+			task = Post(url, form);
 		}
 
-		async Task Post(WWWForm form)
+		async Task Post(string url, WWWForm form)
 		{
 			try
 			{
