@@ -146,7 +146,7 @@ static partial class GameScene
 		}
 		c.IndexExp_Filmy = L(E(1), E(1, 0, 0), E(1, 0, 0), E(2, 0, 0), E(2, 0, 1), E(2, 0, 3), E(3, 0, 4), E(3, 0, 5), E(2, 0, 2), E(3, 0, 1, 0, 6));
 		c.IndexExp_Inne = L(E(1), E(2, 1, 0), E(2, 1, 1), E(3, 1, 2, 0, 6));
-		c.IndexExp_Gry = L(E(1), E(2, 2, 0), E(99, 2, 1), E(2, 2, 1), E(99, 2, 3), E(99, 2, 4));  // 2, 4, 5: store
+		c.IndexExp_Gry = L(E(1), E(2, 2, 0), E(99, 2, 1), E(2, 2, 1), E(99, 2, 3), E(99, 2, 4));  // 2, 4, 5: not available yet
 		c.GUI_R = L(
 			R(560, 360, 170, 50),   // 0 buy button (screen)
 			R(0, 15, 90, 44));      // 1 element cell (in the list group; y = top margin)
