@@ -3,6 +3,7 @@
 // at the right; the screens' exit buttons take the bell's place), the HUD strip 62-110 (drawn over every
 // screen), the office / career / video screens below it.
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using static Inspector;
 
@@ -363,28 +364,13 @@ static partial class GameScene
 			R(586, 120, 242, 50),   // 5 grill description
 			R(61, 192, 180, 40),    // 6 cooking action
 			R(339, 192, 180, 40),   // 7 baking action
-			R(617, 192, 180, 40),   // 8 grill action
-			R(30, 44, 400, 40),     // 9 dish choice 1
-			R(30, 90, 400, 40),     // 10 dish choice 2
-			R(30, 136, 400, 40),    // 11 dish choice 3
-			R(10, 4, 838, 270),     // 12 panel background
-			R(30, 8, 400, 30),      // 13 panel header
-			R(660, 190, 160, 60),   // 14 record button (slides right)
-			R(460, 80, 360, 16),    // 15 interest frame
-			R(460, 80, 360, 16),    // 16 interest fill
-			R(460, 50, 360, 26),    // 17 "interest" label
-			R(460, 110, 360, 26));  // 18 "recorded so far"
+			R(617, 192, 180, 40));  // 8 grill action
+		c.GUI_R.AddRange(PagePanelRects().Take(10));  // 9-18: the dish choices take the title choices' place
 		c.GUI_S = L(
 			PageCard("cooking"), S(14, Clear), PageCard("baking"), S(14, Clear), PageCard("grill"), S(14, Clear),
-			S(18, Clear, "action_button"), S(18, Clear, "action_button"), S(18, Clear, "action_button"),
-			S(16, Black0, "title_choice"), S(16, Black0, "title_choice"), S(16, Black0, "title_choice"),
-			S(0, White, "record_panel"),
-			S(20, Clear),
-			S(0, White, "cooking_record"),
-			S(0, White, "interest_frame"),
-			S(0, White, "interest_fill"),
-			S(14, Clear), S(14, Clear),
-			S(14, Clear), S(14, Clear), S(14, Clear));  // 19-21 unused (faded with the panel)
+			S(18, Clear, "action_button"), S(18, Clear, "action_button"), S(18, Clear, "action_button"));
+		c.GUI_S.AddRange(PagePanelStyles("cooking_record").Take(10));  // 9-18
+		c.GUI_S.AddRange(new[] { S(14, Clear), S(14, Clear), S(14, Clear) });  // 19-21 unused (faded with the panel)
 		c.GUI_C = PageColours();
 	}
 
