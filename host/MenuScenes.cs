@@ -100,7 +100,7 @@ static class MenuScenes
 		Register reg = Add<Register>(root, r =>
 		{
 			r.menu = menu;
-			r.pomniejszPrzycisk = 0.005f;
+			r.pomniejszPrzycisk = 1;
 			var rects = L(
 				R(0, 0, 854, 480),      // 0 backdrop
 				R(327, 250, 200, 50),   // 1 confirm (drops 160)

@@ -131,9 +131,9 @@ public class Analytics : MonoBehaviour {
 				etapCreateIdGame=0;
 			}else if(BazaDanych.Error == "IdGame has been created!"){
 				etapCreateIdGame=3;
-			}else if(BazaDanych.Error == "Error: couldn't connect to host"){
-				// Connection failed: everything resets and, while both files are still missing,
-				// creation starts again next frame.
+			}else if(BazaDanych.Error != string.Empty){
+				// Any other reply or a failed request: everything resets and, while both files are
+				// still missing, creation starts again next frame.
 				CreateID = false;
 				BazaDanych.Error = string.Empty;
 				KeyGenerate = string.Empty;

@@ -35,13 +35,16 @@ if(Anim.animStartNewGame){
 		speed-=speed1*Time.deltaTime;
 		przesun+=speed*Time.deltaTime;
 		Anim.GUI_R[14] = new Rect(GUI_R_A[0].x, GUI_R_A[0].y - przesun, GUI_R_A[0].width, GUI_R_A[0].height);
-		// Clamps to the end offset and stops the animation. The fades below still run this last
-		// frame, so any alpha not yet at target is left part-way.
+		// Clamps to the end offset and stops the animation; speed and przesun go back to 0 so a
+		// later run slides again. The fades below still run this last frame, so any alpha not yet
+		// at target is left part-way.
 		if (przesun<speed2)
 			{
 			przesun=speed2;
 		Anim.GUI_R[14] = new Rect(GUI_R_A[0].x, GUI_R_A[0].y - przesun, GUI_R_A[0].width, GUI_R_A[0].height);
 		Anim.animStartNewGame=false;
+		speed = 0;
+		przesun = 0;
 		}
 
 		// GUI_C[2] is capped at 0.8 alpha, not 1.

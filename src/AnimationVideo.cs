@@ -185,12 +185,14 @@ public class AnimationVideo : MonoBehaviour {
 				Anim.GUI_S[17].normal.textColor -= new Color(0,0,0, speed5 * Time.deltaTime);
 				Anim.GUI_S[18].normal.textColor -= new Color(0,0,0, speed5 * Time.deltaTime);
 				// The register elements start fading in only after the offset exceeds speed11,
-				// which is 40 at a height of 480. They keep fading until the pulse reaches etap 2.
-				if(przesunEnd>speed11 && etap!=2){
+				// which is 40 at a height of 480. They keep fading until the button's text is
+				// opaque; raz2 then marks the fade as done.
+				if(przesunEnd>speed11 && raz2==1){
 					
 				register.GUI_C[1] += new Color(0,0,0, speed3 * Time.deltaTime);
 				register.GUI_C[0] += new Color(0,0,0, speed4 * Time.deltaTime);
 				register.GUI_S[1].normal.textColor += new Color(0,0,0, speed3 * Time.deltaTime);
+				if(register.GUI_S[1].normal.textColor.a>=1f){raz2 = 2;}
 				}
 				
 				Anim.GUI_R[14]= new Rect(Anim.GUI_R[14].x, rect.y-przesunEnd, Anim.GUI_R[14].width, Anim.GUI_R[14].height);

@@ -58,23 +58,21 @@ public class Animation_Menu : MonoBehaviour {
 				}
 				Anim.GUI_C[9] += new Color(0,0,0, speed8 * Time.deltaTime);
 				przesunAnim1 += speed * Time.deltaTime;
-				// The rect is drawn before the clamp below, so for one frame it can sit past
-				// speed2.
-				Anim.GUI_R[2]= new Rect(GUI_R_A[1].x, GUI_R_A[1].y+przesunAnim1, GUI_R_A[1].width, GUI_R_A[1].height);
 				// The offset grows linearly until it reaches speed2, which is 140 at a height of
 				// 480.
 				if(przesunAnim1>=speed2){
 					przesunAnim1 = speed2;
 				}
+				Anim.GUI_R[2]= new Rect(GUI_R_A[1].x, GUI_R_A[1].y+przesunAnim1, GUI_R_A[1].width, GUI_R_A[1].height);
 				// Exponential decay toward zero: each frame removes speed7*dt of the remaining
-				// offset. The rect rises to its base y - speed3 as the offset shrinks. The >=
-				// clamp below can only hold when the offset starts above speed3.
-				przesunAnim2 -= przesunAnim2 * speed7 * Time.deltaTime;
+				// offset, at most all of it. The rect rises to its base y - speed3 as the offset
+				// shrinks. The >= clamp below can only hold when the offset starts above speed3.
+				przesunAnim2 -= przesunAnim2 * Mathf.Min(1f, speed7 * Time.deltaTime);
 				Anim.GUI_R[1]= new Rect(GUI_R_A[0].x, GUI_R_A[0].y-(speed3 - przesunAnim2), GUI_R_A[0].width, GUI_R_A[0].height);
 				if(przesunAnim2>=speed3){
 					przesunAnim2 = speed3;
 				}
-				przesunAnim3 -= przesunAnim3 * speed6 * Time.deltaTime;
+				przesunAnim3 -= przesunAnim3 * Mathf.Min(1f, speed6 * Time.deltaTime);
 				Anim.GUI_R[0]= new Rect(GUI_R_A[2].x, GUI_R_A[2].y-(speed4 - przesunAnim3), GUI_R_A[2].width, GUI_R_A[2].height);
 				if(przesunAnim3>=speed4){
 					przesunAnim3 = speed4;

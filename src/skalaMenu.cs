@@ -27,8 +27,7 @@ public class skalaMenu : MonoBehaviour {
         // frame relies on the inspector rect.
         if (proporcjeStart <= proporcjeNew) {
         oprocentY = 100-100*guir.height/480;
-        // 856 is used here, not 854, so the width differs slightly from guir.height/480*854.
-        odj = 856*oprocentY/100;
+        odj = 854*oprocentY/100;
         guir = new Rect(Screen.width/2-guir.width/2, 0, 854-odj, Screen.height);
         przesunPosition = new Vector2(guir.x-przesun, 0);
         }
@@ -60,7 +59,7 @@ public class skalaMenu : MonoBehaviour {
 
         if (proporcjeStart <= proporcjeNew) {
         oprocentY = 100-100*guir.height/480;
-        odj = 856*oprocentY/100;
+        odj = 854*oprocentY/100;
         guir = new Rect(Screen.width/2-guir.width/2, 0, 854-odj, Screen.height);
         przesunPosition = new Vector2(guir.x-przesun, 0);
         }

@@ -34,12 +34,9 @@ namespace DemoApplication {
 			time -= 1*Time.deltaTime;
 
 			// Time is clamped at zero so it does not keep falling; the button stays hidden while
-			// time is above zero.
+			// time is above zero, while an advert plays, and while the shown zone is not ready.
 			if(time <= 0){
-				if (Advertisement.isReady ("incentivisedVideoZone"))
-				{
-					isAds = true;
-				}
+				isAds = !adsShowing && Advertisement.isReady ("rewardedVideoZone");
 				time = 0;
 			}else{
 				isAds = false;
@@ -49,8 +46,6 @@ namespace DemoApplication {
 		void OnGUI() {
 			if (isAds == true && GUI.Button(gui_r[0], string.Empty, style)){
 				adsShowing = true;
-				// Readiness is checked on "incentivisedVideoZone" but this shows
-				// "rewardedVideoZone".
 				Advertisement.Show ("rewardedVideoZone", new ShowOptions {
 					pause = true,
 					resultCallback = result => {

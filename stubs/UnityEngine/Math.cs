@@ -84,6 +84,7 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
+		public static float Min(float a, float b) { return Math.Min(a, b); }
 		public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 	}
 

@@ -2,6 +2,8 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -71,6 +73,22 @@ public class AdsAndAnalyticsTests
 		Assert.NotNull(id);
 		Assert.NotEqual(taken, id);
 		Assert.Contains(id + "\n", server.File("ids.txt"));
+	}
+
+	[Fact]
+	public void AServerErrorOnRegistrationIsTriedAgainUntilAnIdIsMade()
+	{
+		using var failing = new HttpListener();
+		failing.Prefixes.Add("http://+:" + Play.ServerPort + "/");
+		failing.Start();
+		Task.Run(() => { try { while (true) { var c = failing.GetContext(); c.Response.StatusCode = 500; c.Response.Close(); } } catch (Exception) { } });
+		using var p = new Play();
+		p.ToMenu();
+		Assert.Contains("log Error: 500 Internal Server Error", p.History);
+		failing.Close();
+		using var server = new Server();
+		p.Do("wait 1");
+		Assert.NotNull(Id(p, "IdGame.txt"));
 	}
 
 	[Fact]

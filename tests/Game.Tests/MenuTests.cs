@@ -13,6 +13,7 @@ public class MenuTests
 		Assert.False(p.Shows("New game"));
 		p.Do("click Start", "wait 1");
 		foreach (string b in new[] { "New game", "Load game", "About", "Language" }) p.See(b);
+		Assert.Contains("Button \"Start\" (327,520,200,50)", p.Screen);
 		p.Do("click studio-site");
 		Assert.Contains("log OpenURL http://studio-site.example/tt\n", p.Screen);
 	}
