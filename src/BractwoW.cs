@@ -277,11 +277,12 @@ public class BractwoW : MonoBehaviour
                 // The price button only acts when its normal texture was set to onActive in
                 // AnimON. That happens only when the brotherhood is unlocked, not already used
                 // this session, and the coins cover the price, so comparing the textures works as
-                // an enabled flag.
+                // an enabled flag. Paying sets the disabled texture, so the ticket is paid once.
                 if (GUI_S[4].normal.background == GUI_S[4].onActive.background)//Guzik cena braci z przodu
                 {
                     guiBack.monety -= CenaBarctwa;
                     odpoczynek.bractwo -= CenaBarctwa;
+                    GUI_S[4].normal.background = GUI_S[4].onFocused.background;
                     AnimOnPotion = true;
                 }
             }
@@ -1148,24 +1149,22 @@ public class BractwoW : MonoBehaviour
         //1
         if (ZdolnosciBractwa[0].Zdobyta)
         {
-            // Each purchase lowers the value by 2: 12, then 10, 8 and 6 at the cap of three.
+            // Each purchase lowers the videos' publishing time by 2: 12, then 10, 8 and 6 at the
+            // cap of three.
             guiBack.guiFilm.Public = 12 - (ZdolnosciBractwa[0].KtoryRaz * 2);
-            guiGra.TubeSteam.Public = 12 - (ZdolnosciBractwa[0].KtoryRaz * 2);
         }
         else
         {
             guiBack.guiFilm.Public = 12;
-            guiGra.TubeSteam.Public = 12;
         }
         //2
-        if (ZdolnosciBractwa[0].Zdobyta)
+        if (ZdolnosciBractwa[1].Zdobyta)
         {
-            guiBack.guiFilm.Public = 12 - (ZdolnosciBractwa[0].KtoryRaz * 2);
-            guiGra.TubeSteam.Public = 12 - (ZdolnosciBractwa[0].KtoryRaz * 2);
+            // The same for the games' publishing time.
+            guiGra.TubeSteam.Public = 12 - (ZdolnosciBractwa[1].KtoryRaz * 2);
         }
         else
         {
-            guiBack.guiFilm.Public = 12;
             guiGra.TubeSteam.Public = 12;
         }
         //3

@@ -37,15 +37,19 @@ public class FramesPerSecond : MonoBehaviour {
 		rect = new Rect(rect.x+PlayerPrefs.GetFloat("przesunPosition.x"),rect.y+PlayerPrefs.GetFloat("przesunPosition.y"),rect.width,rect.height);
 
 		DPI = Screen.dpi;
-		// Saved pixel size over DPI gives inches; Screen.dpi can be 0, making this infinite.
-		DPI_Screen = new Vector2(PlayerPrefs.GetFloat("Screen.w")/DPI,PlayerPrefs.GetFloat("Screen.h")/DPI);
-		inches = Mathf.Sqrt((DPI_Screen.x*DPI_Screen.x)+(DPI_Screen.y*DPI_Screen.y));
+		// Saved pixel size over DPI gives inches; an unknown DPI (0) leaves the size at 0.
+		if(DPI > 0){
+			DPI_Screen = new Vector2(PlayerPrefs.GetFloat("Screen.w")/DPI,PlayerPrefs.GetFloat("Screen.h")/DPI);
+			inches = Mathf.Sqrt((DPI_Screen.x*DPI_Screen.x)+(DPI_Screen.y*DPI_Screen.y));
+		}
 	}
 
 	void Update () {
 
 		// Smoothing: each frame moves the average 10% toward the new frame time.
 		deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
+		// Counted down once a frame here, as OnGUI can run several times a frame.
+		time -= 1*Time.deltaTime;
 
 		if(fps >= 50){
 			color = new Color32(0,180,0,255);
@@ -70,7 +74,6 @@ public class FramesPerSecond : MonoBehaviour {
 	{
 		float msec = deltaTime * 1000.0f;
 		fps = 1.0f / deltaTime;
-		time -= 1*Time.deltaTime;
 
 		// Sampled every 0.5 seconds; beyond 54 the oldest is dropped so FPS_Suma/FPS_Takt stays
 		// the window average.

@@ -395,8 +395,9 @@ public class GUIBack : MonoBehaviour {
         time += 1f * Time.deltaTime;
         if(time > 0.01f && time < 2f)
         {
-            // The offset decays toward zero, so the text settles at its base x.
-            PrzesunNapis -= PrzesunNapis * (20f  * PlayerPrefs.GetFloat("Screen.w") / 854f) * Time.deltaTime;
+            // The offset decays toward zero, at most all of it in a frame, so the text settles at
+            // its base x.
+            PrzesunNapis -= PrzesunNapis * Mathf.Min(1f, (20f  * PlayerPrefs.GetFloat("Screen.w") / 854f) * Time.deltaTime);
             if (GUI_S[13].normal.textColor.a < 1)
                 GUI_S[13].normal.textColor += new Color(0, 0, 0, 5 * Time.deltaTime);
             else

@@ -556,7 +556,7 @@ public class GUIKariera : MonoBehaviour
             GUI_S[9].normal.textColor = new Color(GUI_S[9].normal.textColor.r, GUI_S[9].normal.textColor.g, GUI_S[9].normal.textColor.b, 0);
             GUI_S[10].normal.textColor = new Color(GUI_S[10].normal.textColor.r, GUI_S[10].normal.textColor.g, GUI_S[10].normal.textColor.b, 0);
             GUI_S[11].normal.textColor = new Color(GUI_S[11].normal.textColor.r, GUI_S[11].normal.textColor.g, GUI_S[11].normal.textColor.b, 0);
-            GUI_S[12].normal.textColor = new Color(GUI_S[11].normal.textColor.r, GUI_S[11].normal.textColor.g, GUI_S[11].normal.textColor.b, 0);
+            GUI_S[12].normal.textColor = new Color(GUI_S[12].normal.textColor.r, GUI_S[12].normal.textColor.g, GUI_S[12].normal.textColor.b, 0);
 
             guiUpBelka.GUI_S[10].normal.textColor = new Color(1, 1, 1, 0);
             guiUpBelka.GUI_S[1].normal.textColor = new Color(guiUpBelka.GUI_S[1].normal.textColor.r, guiUpBelka.GUI_S[1].normal.textColor.g, guiUpBelka.GUI_S[1].normal.textColor.b, 1);

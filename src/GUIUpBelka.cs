@@ -204,9 +204,7 @@ public class GUIUpBelka : MonoBehaviour {
                 
                     etapAnimUp = 0;
                     rozdajAnimUp = 0;
-                    // Resets to 370 unscaled, unlike the first branch, so the next slide's start
-                    // depends on which branch ran last.
-                    przesun = 370;
+                    przesun = Liczba_370_W;
                     AnimUpText = false;
                 }
             }

@@ -26,7 +26,7 @@ public class ScaleUI : MonoBehaviour
 		if(proporcjeStart <= proporcjeNew)
 		{
 			oprocentY = 100-100*guir.height/480;
-			odj = 856 * oprocentY/100;
+			odj = 854 * oprocentY/100;
 			guir = new Rect((UIScreen.x/2)-guir.width/2,0,854-odj,UIScreen.y);
 			// The offset is stored for other scripts; the notice code reads it as
 			// "przesunPosition.x" and "przesunPosition.y".
@@ -50,12 +50,13 @@ public class ScaleUI : MonoBehaviour
 		// sizeDelta has been updated.
 		if(Time.timeSinceLevelLoad<0.5F)
 		{
+			UIScreen =new Vector2 (UIRect.sizeDelta.x,UIRect.sizeDelta.y);
 			proporcjeStart = 1.7791667f;
 			proporcjeNew  = UIScreen.x/UIScreen.y;
 			if(proporcjeStart <= proporcjeNew)
 			{
 				oprocentY = 100-100*guir.height/480;
-				odj = 856 * oprocentY/100;
+				odj = 854 * oprocentY/100;
 				guir = new Rect((UIScreen.x/2)-guir.width/2,0,854-odj,UIScreen.y);
 				przesunPosition = new Vector2(guir.x-przesun,0);
 			}

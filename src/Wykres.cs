@@ -42,8 +42,6 @@ public class Wykres : MonoBehaviour {
 
 	void SStart () {
 
-		// Pixels per unit use the old SkalaOsiY, before it is replaced by the range below.
-		PunktToPixe = GUI_R[1].y/2/SkalaOsiY;
 
 		for(int i=0; i < PunktyWykresu.Count; i++){
 			if(PunktyWykresu[i].Suby <= najmniejszaWartosc){
@@ -53,9 +51,12 @@ public class Wykres : MonoBehaviour {
 				najwiekszaWartosc = PunktyWykresu[i].Suby;
 			}
 		}
-		// Range between extremes; if every value is equal this is 0 and the scale divisions below
-		// become infinite.
+		// Range between extremes; if every value is equal it counts as 1, so the scale divisions
+		// below stay finite.
 		SkalaOsiY = najwiekszaWartosc-najmniejszaWartosc;
+		if(SkalaOsiY == 0){SkalaOsiY = 1;}
+		// Pixels per unit follow this range.
+		PunktToPixe = GUI_R[1].y/2/SkalaOsiY;
 
 		for(int i=0; i < PunktyWykresu.Count; i++){
 			if(i==0){

@@ -35,7 +35,7 @@ public class skala : MonoBehaviour
 			if (proporcjeStart <= proporcjeNew)
 			{			
 				oprocentY =  100f - ((100f * guir.height)/480f);
-				odj = 856f * oprocentY / 100f;
+				odj = 854f * oprocentY / 100f;
 				// The x offset uses the width held before this line, so it follows the previous
 				// frame's rect.
 				guir = new Rect(Screen.width/2-guir.width/2,0,854 - odj,Screen.height);
@@ -71,7 +71,7 @@ public class skala : MonoBehaviour
 				if (proporcjeStart <= proporcjeNew)
 				{			
 					oprocentY =  100f - ((100f * guir.height)/480f);
-					odj = 856f * oprocentY / 100f;
+					odj = 854f * oprocentY / 100f;
 					guir = new Rect(Screen.width/2-guir.width/2,0,854 - odj,Screen.height);
 					przesunPosition = new Vector2(guir.x - przesun,0);					
 				} 
@@ -107,7 +107,7 @@ public class skala : MonoBehaviour
 				if (proporcjeStart <= proporcjeNew)
 				{			
 					oprocentY =  100f - ((100f * guir.height)/480f);
-					odj = 856f * oprocentY / 100f;
+					odj = 854f * oprocentY / 100f;
 					guir = new Rect(Screen.width/2-guir.width/2,0,854 - odj,Screen.height);
 					przesunPosition = new Vector2(guir.x - przesun,0);					
 				} 

@@ -53,7 +53,8 @@ public class CityTests
 		p.Do("click city", "wait 3");
 		Enter(p, Brotherhood);
 		p.See("Welcome to the Brotherhood!");
-		p.Do("click " + p.Number("Button", "50"), "wait 1");
+		int price = p.Number("Button", "50");
+		p.Do("click " + price, "click " + price, "wait 1");
 		Assert.Equal(450, p.Coins);
 		p.See("Choose a brother");
 		// Brother 2 and his right potion, then brother 2 clicked again: the ability still comes from the pair.
@@ -119,19 +120,20 @@ public class CityTests
 	[Fact]
 	public void EntryPriceRisesWithEachPurchaseAnAbilityStopsAtThreeAndANewDayReopensTheBrotherhood()
 	{
-		// Bought twice before; Stamina (brother 2, left potion: energy cap) already three times.
+		// Bought twice before; Stamina (brother 2, left potion: energy cap) already three times, Fast publishing twice.
 		using var p = Play.FromSave("f\tMonety_##\t500", "f\tKariera_IndexExp_Inne_1\t1", "i\t#_BractwoW_IleRazKupiono\t2",
-			"i\tZdolnosc_Braztwa_2_Zdobyta\t1", "i\tZdolnosc_Braztwa_2_KtoryRaz\t3");
+			"i\tZdolnosc_Braztwa_2_Zdobyta\t1", "i\tZdolnosc_Braztwa_2_KtoryRaz\t3", "i\tZdolnosc_Braztwa_0_Zdobyta\t1", "i\tZdolnosc_Braztwa_0_KtoryRaz\t2");
 		p.Do("click city", "wait 3");
 		Enter(p, Brotherhood);
 		p.Do("click " + p.Number("Button", "150"), "wait 1");
 		Assert.Equal(350, p.Coins);
 		p.Do("click brother_2", "wait 2", "click potion_2a", "wait 2", "click Gain ability", "wait 5");
 		Assert.False(p.Shows("Box \"Stamina\""));
-		// Brother 1's left potion: publishing 2 s shorter, for films and games alike.
-		p.Do("click brother_1", "wait 2", "click potion_1a", "wait 2", "click Gain ability", "wait 5");
-		p.See("Box \"Fast publishing\"");
-		Assert.Equal(10, Play.Component<GUIFilm>().Public);
+		Assert.Equal(8, Play.Component<GUIFilm>().Public);
+		// Brother 1's right potion: the games' publishing 2 s shorter; the videos' keeps Fast publishing's.
+		p.Do("click brother_1", "wait 2", "click potion_1b", "wait 2", "click Gain ability", "wait 5");
+		p.See("Box \"Gamer\"");
+		Assert.Equal(8, Play.Component<GUIFilm>().Public);
 		Assert.Equal(10, Play.Component<TubeStim>().Public);
 		p.Do("click brotherhood_close", "wait 2");
 		Enter(p, Office);

@@ -154,8 +154,8 @@ public class GamesTests
 		var views = new float[2];
 		for (int i = 0; i < 2; i++)
 		{
-			// Fast publishing bought twice: 12 - 2*2 s.
-			using var p = Games("i\tZdolnosc_Braztwa_0_Zdobyta\t1", "i\tZdolnosc_Braztwa_0_KtoryRaz\t2", "f\t#_TubeStim_Zainteresowanie_0\t" + (i * 100));
+			// Gamer (the games' publishing) bought twice: 12 - 2*2 s.
+			using var p = Games("i\tZdolnosc_Braztwa_1_Zdobyta\t1", "i\tZdolnosc_Braztwa_1_KtoryRaz\t2", "f\t#_TubeStim_Zainteresowanie_0\t" + (i * 100));
 			Record(p, "Block World");
 			Video v = Play.Component<GUIVideo>().VideoList.Single();
 			Assert.True(v.Game);
