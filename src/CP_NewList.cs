@@ -166,7 +166,7 @@ public class CP_NewList: MonoBehaviour {
 		file.Close();
 
 		// Reports a block that was opened but not closed before the end of the file.
-		if (start == true && end == false && id > idEnd) {
+		if (start == true && end == false && id >= idEnd) {
 			Debug.LogError ("List [" + id + "] nie został zamknięty w pliku zródłowym \"" + FileName.name + "\"\nWprowadź linijkę: \"#List_" + id + "_End\" do pluku zródłowego.");
 		}
 	}

@@ -329,7 +329,7 @@ public TubeStim tubeStim;
                  GUI_RS[18] = new Rect(GUI_R[17].x, GUI_R[18].y, Public * GUI_R[11].width / suma, GUI_R[18].height);
                  GUI_R[16] = new Rect(GUI_RS[16].x, GUI_RS[16].y, Rec * GUI_R[11].width / suma, GUI_RS[16].height);
                  GUI_R[17] = new Rect(GUI_RS[16].x + (GUI_RS[16].width), GUI_RS[17].y, Edit * GUI_R[11].width / suma, GUI_RS[17].height);
-                 GUI_R[18] = new Rect(GUI_RS[16].width + GUI_RS[17].width, GUI_RS[18].y, Public * GUI_R[11].width / suma, GUI_RS[18].height);
+                 GUI_R[18] = new Rect(GUI_RS[16].x + GUI_RS[16].width + GUI_RS[17].width, GUI_RS[18].y, Public * GUI_R[11].width / suma, GUI_RS[18].height);
                  raz = 1;
              }
         }
@@ -518,10 +518,10 @@ public TubeStim tubeStim;
             guiUpBelka.GUI_R[3] = guiUpBelka.GUI_RS[3];
             guiUpBelka.GUI_S[2].normal.textColor = new Color(guiUpBelka.GUI_S[2].normal.textColor.r, guiUpBelka.GUI_S[2].normal.textColor.g, guiUpBelka.GUI_S[2].normal.textColor.b, 1f);
             guiUpBelka.GUI_S[3].normal.textColor = new Color(guiUpBelka.GUI_S[3].normal.textColor.r, guiUpBelka.GUI_S[3].normal.textColor.g, guiUpBelka.GUI_S[3].normal.textColor.b, 1f);
-            guiUpBelka.GUI_S[4].normal.textColor = new Color(guiUpBelka.GUI_S[3].normal.textColor.r, guiUpBelka.GUI_S[3].normal.textColor.g, guiUpBelka.GUI_S[3].normal.textColor.b, 1f);
+            guiUpBelka.GUI_S[4].normal.textColor = new Color(guiUpBelka.GUI_S[4].normal.textColor.r, guiUpBelka.GUI_S[4].normal.textColor.g, guiUpBelka.GUI_S[4].normal.textColor.b, 1f);
             guiUpBelka.GUI_C[2] = new Color(guiUpBelka.GUI_C[2].r, guiUpBelka.GUI_C[2].g, guiUpBelka.GUI_C[2].b, 1f);
             guiUpBelka.GUI_C[3] = new Color(guiUpBelka.GUI_C[3].r, guiUpBelka.GUI_C[3].g, guiUpBelka.GUI_C[3].b, 1f);
-            guiUpBelka.GUI_C[4] = new Color(guiUpBelka.GUI_C[3].r, guiUpBelka.GUI_C[3].g, guiUpBelka.GUI_C[3].b, 1f);
+            guiUpBelka.GUI_C[4] = new Color(guiUpBelka.GUI_C[4].r, guiUpBelka.GUI_C[4].g, guiUpBelka.GUI_C[4].b, 1f);
             guiUpBelka.GUI_C[9] = new Color(guiUpBelka.GUI_C[9].r, guiUpBelka.GUI_C[9].g, guiUpBelka.GUI_C[9].b, 0f);
             int i = 10;
             guiUpBelka.GUI_S[i].normal.textColor = new Color(1f, 1f, 1f, 1f);

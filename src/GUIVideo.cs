@@ -323,7 +323,7 @@ public class GUIVideo : MonoBehaviour
                                 VideoList[i].przesunNapis2X += (VideoList[i].przesunY * 11) * Time.deltaTime;
                                 // etap2 becomes 1 once the row's top edge passes the bottom of the
                                 // screen.
-                                if (GUI_R[8].y + ((GUI_R[0].height + 8 * PlayerPrefs.GetFloat("Screen.h") / 480f) * i) + VideoList[i].przesunY >= 480f * PlayerPrefs.GetFloat("Screen.h") / 480f)
+                                if (GUI_R[8].y + ((GUI_R[0].height + 8 * PlayerPrefs.GetFloat("Screen.h") / 480f) * (VideoList.Count - 1 - i)) + VideoList[i].przesunY >= 480f * PlayerPrefs.GetFloat("Screen.h") / 480f)
                                 {
                                     VideoList[i].etap2 = 1;
                                 }

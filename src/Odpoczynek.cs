@@ -365,7 +365,7 @@ public class Odpoczynek : MonoBehaviour
         GUI.backgroundColor = GUI_C[12];
         GUI.Box(GUI_R[12], string.Empty, GUI_S[12]);
 
-        GUI.backgroundColor = GUI_C[11];
+        GUI.backgroundColor = GUI_C[13];
         GUI.Box(GUI_R[13], string.Empty, GUI_S[13]);
 
         GUI.Box(GUI_R[11], "\n" + LG_Script.TextString[484] + "\n\n\n" +
@@ -497,9 +497,8 @@ public class Odpoczynek : MonoBehaviour
                 // 10 costs 10, day 11 still costs 10, stored as a negative number.
                 czynsz = (5 + ((int)guiBack.dni) / 2) * -1;
 
-                // The sum skips inne and inne2 even though both are drawn in the summary column,
-                // so they show up on screen without changing the total.
-                suma = popSaldo + nagrajGry + nagrajVlogi + put + tubeStim + bractwo + czynsz;
+                // The sum takes every line drawn in the summary column, inne and inne2 included.
+                suma = popSaldo + nagrajGry + nagrajVlogi + inne + put + tubeStim + bractwo + czynsz + inne2;
                 etapExit = 1;
             }
         }

@@ -172,6 +172,8 @@ public class Powiadomienia : MonoBehaviour
 							// The multiplier scales both losses and gains; the result is truncated
 							// toward zero.
 							suby = (int)(suby * wiecejWidzow_BractwoW);
+							// A loss takes at most the subscribers the player has.
+							if(suby > downB.suby){suby = (int)downB.suby;}
 							// The player's count is changed and the notice logged before the slide
 							// starts, so it applies even if the animation is skipped.
 							downB.suby-=suby;

@@ -524,8 +524,8 @@ public class Sport : MonoBehaviour
             GUI_S[4].normal.textColor = new Color(GUI_S[4].normal.textColor.r, GUI_S[4].normal.textColor.g, GUI_S[4].normal.textColor.b, 0);
             GUI_S[5].normal.textColor = new Color(GUI_S[5].normal.textColor.r, GUI_S[5].normal.textColor.g, GUI_S[5].normal.textColor.b, 0);
             GUI_S[6].normal.textColor = new Color(GUI_S[6].normal.textColor.r, GUI_S[6].normal.textColor.g, GUI_S[6].normal.textColor.b, 0);
-            GUI_S[7].normal.textColor = new Color(GUI_S[5].normal.textColor.r, GUI_S[5].normal.textColor.g, GUI_S[5].normal.textColor.b, 0);
-            GUI_S[8].normal.textColor = new Color(GUI_S[6].normal.textColor.r, GUI_S[6].normal.textColor.g, GUI_S[6].normal.textColor.b, 0);
+            GUI_S[7].normal.textColor = new Color(GUI_S[7].normal.textColor.r, GUI_S[7].normal.textColor.g, GUI_S[7].normal.textColor.b, 0);
+            GUI_S[8].normal.textColor = new Color(GUI_S[8].normal.textColor.r, GUI_S[8].normal.textColor.g, GUI_S[8].normal.textColor.b, 0);
             //wyzerowanie:
             guiFilm.raz = 0;
             // The slide offset is reset to 1, not 0, because the exponential slide cannot grow
@@ -612,12 +612,12 @@ public class Sport : MonoBehaviour
 
             guiUpBelka.GUI_S[2].normal.textColor = new Color(guiUpBelka.GUI_S[2].normal.textColor.r, guiUpBelka.GUI_S[2].normal.textColor.g, guiUpBelka.GUI_S[2].normal.textColor.b, 1);
             guiUpBelka.GUI_S[3].normal.textColor = new Color(guiUpBelka.GUI_S[3].normal.textColor.r, guiUpBelka.GUI_S[3].normal.textColor.g, guiUpBelka.GUI_S[3].normal.textColor.b, 1);
-            guiUpBelka.GUI_S[4].normal.textColor = new Color(guiUpBelka.GUI_S[3].normal.textColor.r, guiUpBelka.GUI_S[3].normal.textColor.g, guiUpBelka.GUI_S[3].normal.textColor.b, 1);
+            guiUpBelka.GUI_S[4].normal.textColor = new Color(guiUpBelka.GUI_S[4].normal.textColor.r, guiUpBelka.GUI_S[4].normal.textColor.g, guiUpBelka.GUI_S[4].normal.textColor.b, 1);
             i = 10;
             guiUpBelka.GUI_S[i].normal.textColor = new Color(1, 1, 1, 1);
             guiUpBelka.GUI_C[2] = new Color(guiUpBelka.GUI_C[2].r, guiUpBelka.GUI_C[2].g, guiUpBelka.GUI_C[2].b, 1);
             guiUpBelka.GUI_C[3] = new Color(guiUpBelka.GUI_C[3].r, guiUpBelka.GUI_C[3].g, guiUpBelka.GUI_C[3].b, 1);
-            guiUpBelka.GUI_C[4] = new Color(guiUpBelka.GUI_C[3].r, guiUpBelka.GUI_C[3].g, guiUpBelka.GUI_C[3].b, 1);
+            guiUpBelka.GUI_C[4] = new Color(guiUpBelka.GUI_C[4].r, guiUpBelka.GUI_C[4].g, guiUpBelka.GUI_C[4].b, 1);
             guiUpBelka.GUI_C[9] = new Color(guiUpBelka.GUI_C[9].r, guiUpBelka.GUI_C[9].g, guiUpBelka.GUI_C[9].b, 0);//Naglowek
 
             //Clean Animacji

@@ -16,6 +16,8 @@ namespace IxsaNia
 
 			string zwrot;
 
+			// The branch is chosen on the value as it is printed, so rounding up cannot add a digit.
+			zmien = (float)System.Math.Round(zmien, System.MidpointRounding.AwayFromZero);
 			// Values under 1000, negatives included, are printed whole with no grouping.
 			if(zmien < 1000)
 			{

@@ -133,6 +133,8 @@ public class VideoTests
 		Assert.All(titles, t => Assert.StartsWith("Vlog: ", t));
 		int rec = Number(p, "\"Recording (\\d+) sec\""), edit = Number(p, "\"Editing (\\d+) sec\"");
 		p.See("Publishing 12 sec");
+		Match editing = Regex.Match(p.Screen, "Box \"Editing \\d+ sec\" \\((\\d+),457,(\\d+),");
+		p.See("Box \"Publishing 12 sec\" (" + (int.Parse(editing.Groups[1].Value) + int.Parse(editing.Groups[2].Value)) + ",457,");  // captions end to end
 		Assert.Equal(300, Width(p, "exp_bar"));  // energy 8 of 8
 		int xp0 = Xp(p);
 
