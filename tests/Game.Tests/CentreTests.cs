@@ -17,6 +17,8 @@ public class CentreTests
 	{
 		using var p = Play.FromSave("f\tSuby_##\t300");   // the 100-subscriber letter comes at once
 		Assert.Equal("1", RestSaveSeen.Box(p, Count));
+		p.Do("wait 0.1");  // three frames: a badge that changed its art on every pass would show the other one
+		Assert.Contains("[bell_count_new]", p.Screen);
 		p.Do("click bell", "wait 2");
 		p.See("Box \"Notifications\"");
 		p.See("Button \"100 subscribers!\"");
