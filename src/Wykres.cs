@@ -42,7 +42,6 @@ public class Wykres : MonoBehaviour {
 
 	void SStart () {
 
-
 		for(int i=0; i < PunktyWykresu.Count; i++){
 			if(PunktyWykresu[i].Suby <= najmniejszaWartosc){
 				najmniejszaWartosc = PunktyWykresu[i].Suby;
