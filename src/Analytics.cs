@@ -89,19 +89,19 @@ public class Analytics : MonoBehaviour {
 				}
 			}else{ //Czytanie ID i tworzenie pliku glownego
 				StreamReader reader = new StreamReader(lokalizacjaPlikuZapasowego); 
-				String sql = reader.ReadToEnd();
+				String id = reader.ReadToEnd();
 				reader.Close();
 				using (StreamWriter tw = File.CreateText(lokalizacjaPlikuGlownego)) {
-					tw.WriteLine(sql); 
+					tw.WriteLine(id); 
 				}
 			}
 		}else{ //Tworzenie kopii zapasowej 
 			if(System.IO.File.Exists(lokalizacjaPlikuZapasowego) == false){
 				StreamReader reader = new StreamReader(lokalizacjaPlikuGlownego); 
-				String sql = reader.ReadToEnd();
+				String id = reader.ReadToEnd();
 				reader.Close();
 				using (StreamWriter tw = File.CreateText(lokalizacjaPlikuZapasowego)) {
-					tw.WriteLine(sql); 
+					tw.WriteLine(id); 
 				}
 					
 			}

@@ -43,7 +43,7 @@ public class Menu : MonoBehaviour {
 	GameObject LG;
 	Languages LG_Script;
 	
-	int test;
+	int raz;
 	
 	void Start ()
 	{
@@ -101,8 +101,7 @@ public class Menu : MonoBehaviour {
 		for(int i = 0; i < GUI_S.Count; i++)
 		{
 			// Content offsets scale per axis, unlike fonts, which use the diagonal.
-			Vector2 space = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h")/480);
-			GUI_S[i].contentOffset = space;
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h")/480);
 		}
 		
 		if(PlayerPrefs.GetInt("Have_Save") == 1)
@@ -127,11 +126,11 @@ public class Menu : MonoBehaviour {
 	{
 		// On the first OnGUI call, every panel is drawn once through StartGUI before the normal
 		// state-based drawing.
-		if(test == 0)
+		if(raz == 0)
 		{
 			StartGUI();
 			
-			test = 1;
+			raz = 1;
 		}
 		
 		GUI.Box(GUI_R[0], "", GUI_S[0]);

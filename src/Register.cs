@@ -112,11 +112,7 @@ public class Register : MonoBehaviour {
                 GUI_RS.Add(GUI_R[i]);
         } 
         for (int i = 0;i<GUI_S.Count;i++){
-            Vector2 polaSA;
-
-            polaSA = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h") / 480);
-
-            GUI_S[i].contentOffset = polaSA;
+            GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h") / 480);
         } 
 
         // Slide distance is 160 design pixels scaled to screen height, for example 320 at a height
@@ -152,7 +148,7 @@ public class Register : MonoBehaviour {
             r = 192f;
             g = 0f;
             b = 0f;
-            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,(byte)255);
+            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,255);
 
             // Reset before AnimRegisterEnd starts its own decay from the full distance.
             przesun = 160f*PlayerPrefs.GetFloat("Screen.h")/480;
@@ -169,7 +165,7 @@ public class Register : MonoBehaviour {
             r = 100f;
             g = 100f;
             b = 100f;
-            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,(byte)255);
+            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,255);
 
             przesun = 160f*PlayerPrefs.GetFloat("Screen.h")/480;
 
@@ -399,7 +395,7 @@ public class Register : MonoBehaviour {
             przesun -= przesun * (10f*PlayerPrefs.GetFloat("Screen.h")/480) * Time.deltaTime;
 
 
-            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,(byte)255);
+            GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,255);
 
             GUI_R[1] = new Rect(GUI_RS[1].x, GUI_RS[1].y + (160f*PlayerPrefs.GetFloat("Screen.h")/480-przesun), GUI_RS[1].width, GUI_RS[1].height);
 
@@ -438,7 +434,7 @@ public class Register : MonoBehaviour {
             PlayerName = GUI.TextArea(GUI_R[5], PlayerName, 10, GUI_S[5]);
             if (PlayerName == string.Empty) {
 
-                GUI_S[5].normal.textColor = new Color32((byte)161,(byte)161,(byte)161,(byte)255);
+                GUI_S[5].normal.textColor = new Color32(161,161,161,255);
                 GUI.Box(GUI_R[5],LG_Script.TextString[28], GUI_S[5]);
 
             }
