@@ -99,7 +99,7 @@ public TubeStim tubeStim;
          Liczba_839__W = 839f * PlayerPrefs.GetFloat("Screen.w") / 854f;
          Liczba_300_W = 300f * PlayerPrefs.GetFloat("Screen.w") / 854f;
          Liczba_15__W = 15f * PlayerPrefs.GetFloat("Screen.w") / 854f;
-         skala = 839f * PlayerPrefs.GetFloat("Screen.w") / 854f;
+         skala = Liczba_839__W;
          // The unscaled font sizes are cached before scaling. The loop further down overwrites
          // fontSize, so this list is the only record of the design values.
          for (int g = 0; g < GUI_S.Count; g++)      // SIZE

@@ -495,7 +495,7 @@ public class Odpoczynek : MonoBehaviour
                 put = (int)((nagrajGry + nagrajVlogi + inne) * 0.23f * -1);
                 // Rent grows by one every two days using integer division: day 0 or 1 costs 5, day
                 // 10 costs 10, day 11 still costs 10, stored as a negative number.
-                czynsz = (5 + ((int)guiBack.dni) / 2) * -1;
+                czynsz = (5 + guiBack.dni / 2) * -1;
 
                 // The sum takes every line drawn in the summary column, inne and inne2 included.
                 suma = popSaldo + nagrajGry + nagrajVlogi + inne + put + tubeStim + bractwo + czynsz + inne2;
@@ -628,7 +628,7 @@ public class Odpoczynek : MonoBehaviour
             guiBack.now_exp = guiBack.max_exp;
             guiBack.Odpoczynek = false;
             // This reassigns popSaldo from monety, which was just set to suma, so it ends up with
-            // the same value as line 552.
+            // the same value as popSaldo = suma above.
             popSaldo = (int)(guiBack.monety);
 
             // Saved once the day is settled: the new balance, the next day and the level gained.
