@@ -98,7 +98,7 @@ public class FramesPerSecond : MonoBehaviour {
 		}
 
 		string text = string.Format("{0:0.0} ms   ({1:0.} fps [" + (FPS_Suma/FPS_Takt).ToString("f1") + " fps]   Screen: " + inches.ToString("f1") + "\"", msec, fps);
-		GUI.backgroundColor = (Color)color;
+		GUI.backgroundColor = color;
 		GUI.Label(rect, text, style);
 
 		GUI.backgroundColor = new Color(0,0,0,0);
@@ -111,7 +111,7 @@ public class FramesPerSecond : MonoBehaviour {
 			}
 		}
 		if(On){
-			GUI.backgroundColor = (Color)colorBG;
+			GUI.backgroundColor = colorBG;
 			windowRect = GUI.Window (0, windowRect, DoMyWindow, " Debug Consol [ *FPS* | © Jan Nowak ]",style2);
 		}
 	}
@@ -119,11 +119,11 @@ public class FramesPerSecond : MonoBehaviour {
 	void DoMyWindow(int windowID) {
 		for(int i=0; i < WykresFPS.Count; i++){
 			if(WykresFPS[i] >= 50){
-				GUI.backgroundColor = (Color)new Color32(0,180,0,255);
+				GUI.backgroundColor = new Color32(0,180,0,255);
 			}else if(WykresFPS[i] < 50 && WykresFPS[i] >= 25){
-				GUI.backgroundColor = (Color)new Color32(255,255,0,255);
+				GUI.backgroundColor = new Color32(255,255,0,255);
 			}else{
-				GUI.backgroundColor = (Color)new Color32(255,0,0,255);
+				GUI.backgroundColor = new Color32(255,0,0,255);
 			}
 			// Bars are 5 wide, 15 apart, and their height in pixels equals the FPS value.
 			GUI.Box(new Rect(i*5+10*i+5,windowRect.height-WykresFPS[i],5,WykresFPS[i]), string.Empty+(int)WykresFPS[i], style3);

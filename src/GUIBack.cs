@@ -112,10 +112,10 @@ public class GUIBack : MonoBehaviour {
             wynik.y = 480f / GUI_R[i].y;
             wynik.width = 854f / GUI_R[i].width;
             wynik.height = 480f / GUI_R[i].height;
-            wartosc.x = ((float)PlayerPrefs.GetFloat("Screen.w")) / wynik.x;
-            wartosc.y = ((float)PlayerPrefs.GetFloat("Screen.h")) / wynik.y;
-            wartosc.width = ((float)PlayerPrefs.GetFloat("Screen.w")) / wynik.width;
-            wartosc.height = ((float)PlayerPrefs.GetFloat("Screen.h")) / wynik.height;
+            wartosc.x = PlayerPrefs.GetFloat("Screen.w") / wynik.x;
+            wartosc.y = PlayerPrefs.GetFloat("Screen.h") / wynik.y;
+            wartosc.width = PlayerPrefs.GetFloat("Screen.w") / wynik.width;
+            wartosc.height = PlayerPrefs.GetFloat("Screen.h") / wynik.height;
             GUI_R[i] = wartosc;
             // The saved przesunPosition offset is added after scaling, so it is in screen pixels.
             GUI_R[i] = new Rect(GUI_R[i].x + PlayerPrefs.GetFloat("przesunPosition.x"), GUI_R[i].y + PlayerPrefs.GetFloat("przesunPosition.y"), GUI_R[i].width, GUI_R[i].height);
@@ -167,7 +167,7 @@ public class GUIBack : MonoBehaviour {
         }
         if(AnimKomunikat)
         {
-            AnimKomuniaktu();
+            AnimKomunikatu();
         }
         // The exp bar jumps up immediately but drains down at half of max_exp per second. max_exp
         // / 2 is integer division, so a max_exp of 1 gives a drain rate of zero.
@@ -390,7 +390,7 @@ public class GUIBack : MonoBehaviour {
     /// The notice slides in and fades in during its first 2 seconds. After that it fades out, and
     /// when fully transparent it resets position, flag and timer for the next notice.
     /// </summary>
-    void AnimKomuniaktu()
+    void AnimKomunikatu()
     {
         time += 1f * Time.deltaTime;
         if(time > 0.01f && time < 2f)

@@ -114,8 +114,8 @@ public class GUIKariera : MonoBehaviour
         for (int i = 0; i < GUI_S.Count; i++)
         {
             // Content offsets are scaled per axis from the 854x480 reference, like the rects.
-            Vector2 wynik = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-            GUI_S[i].contentOffset = wynik;
+            Vector2 offset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
+            GUI_S[i].contentOffset = offset;
         }
     }
 
@@ -567,8 +567,8 @@ public class GUIKariera : MonoBehaviour
             firstAnim = false;
             // The same start state as in Start, so reopening the screen replays the fade-in from
             // the top of the list.
-            GUIrect = new Rect(0, 260 * PlayerPrefs.GetFloat("Screen.h") / 480, 0, 0);
-            przesunListInput = -260 * PlayerPrefs.GetFloat("Screen.h") / 480;
+            GUIrect = new Rect(0, Liczba_260_H, 0, 0);
+            przesunListInput = Liczba_260_H * -1;
 
             // Which top-bar entries appear depends on whether element 0 of the film and game
             // categories is bought (alpha at or above 1).
@@ -609,13 +609,13 @@ public class GUIKariera : MonoBehaviour
             guiUpBelka.GUI_S[4].normal.textColor = new Color(guiUpBelka.GUI_S[4].normal.textColor.r, guiUpBelka.GUI_S[4].normal.textColor.g, guiUpBelka.GUI_S[4].normal.textColor.b, 1);
 
 
-            int outer;
-            outer = 10;
-            guiUpBelka.GUI_S[outer].normal.textColor = new Color(guiUpBelka.GUI_S[outer].normal.textColor.r, guiUpBelka.GUI_S[outer].normal.textColor.g, guiUpBelka.GUI_S[outer].normal.textColor.b, 1);
-            outer = 11;
-            guiUpBelka.GUI_S[outer].normal.textColor = new Color(guiUpBelka.GUI_S[outer].normal.textColor.r, guiUpBelka.GUI_S[outer].normal.textColor.g, guiUpBelka.GUI_S[outer].normal.textColor.b, 0);
-            outer = 12;
-            guiUpBelka.GUI_S[outer].normal.textColor = new Color(guiUpBelka.GUI_S[outer].normal.textColor.r, guiUpBelka.GUI_S[outer].normal.textColor.g, guiUpBelka.GUI_S[outer].normal.textColor.b, 0);
+            int index;
+            index = 10;
+            guiUpBelka.GUI_S[index].normal.textColor = new Color(guiUpBelka.GUI_S[index].normal.textColor.r, guiUpBelka.GUI_S[index].normal.textColor.g, guiUpBelka.GUI_S[index].normal.textColor.b, 1);
+            index = 11;
+            guiUpBelka.GUI_S[index].normal.textColor = new Color(guiUpBelka.GUI_S[index].normal.textColor.r, guiUpBelka.GUI_S[index].normal.textColor.g, guiUpBelka.GUI_S[index].normal.textColor.b, 0);
+            index = 12;
+            guiUpBelka.GUI_S[index].normal.textColor = new Color(guiUpBelka.GUI_S[index].normal.textColor.r, guiUpBelka.GUI_S[index].normal.textColor.g, guiUpBelka.GUI_S[index].normal.textColor.b, 0);
 
             guiUpBelka.GUI_C[2] = new Color(guiUpBelka.GUI_C[2].r, guiUpBelka.GUI_C[2].g, guiUpBelka.GUI_C[2].b, 1);
             guiUpBelka.GUI_C[3] = new Color(guiUpBelka.GUI_C[3].r, guiUpBelka.GUI_C[3].g, guiUpBelka.GUI_C[3].b, 1);
