@@ -101,7 +101,7 @@ public class BractwoW : MonoBehaviour
     public int IdPakietGD; 									//Dolny Górny
 
     public int etapOn;
-    public int CenaBarctwa; 								//Cena kupna acesu do bractwa
+    public int CenaBractwa; 								//Cena kupna acesu do bractwa
     public int IleRazKupiono; 								//Ile razy
 
     //Efekt początku animacji potków
@@ -113,7 +113,7 @@ public class BractwoW : MonoBehaviour
 
     //Cząsteczki
     public List<Czasteczka> ListaCzasteczek; 				//Wyświetlone czasteczki GUI
-    public float timeNaxtCzasteczka; 						//Czas odczekania w sekundach przed wystawieniem następnej cząstki
+    public float timeNextCzasteczka; 						//Czas odczekania w sekundach przed wystawieniem następnej cząstki
 
     public Powiadomienia powiadomienia;
     public GUIVideo guiVideo;
@@ -272,7 +272,7 @@ public class BractwoW : MonoBehaviour
             GUI.Box(GUI_R[3], Opis, GUI_S[3]);//Opis u góry strony
 
             GUI.backgroundColor = GUI_C[4];
-            if (GUI.Button(GUI_R[4], string.Empty + CenaBarctwa, GUI_S[4]))
+            if (GUI.Button(GUI_R[4], string.Empty + CenaBractwa, GUI_S[4]))
             {
                 // The price button only acts when its normal texture was set to onActive in
                 // AnimON. That happens only when the brotherhood is unlocked, not already used
@@ -280,8 +280,8 @@ public class BractwoW : MonoBehaviour
                 // an enabled flag. Paying sets the disabled texture, so the ticket is paid once.
                 if (GUI_S[4].normal.background == GUI_S[4].onActive.background)//Guzik cena braci z przodu
                 {
-                    guiBack.monety -= CenaBarctwa;
-                    odpoczynek.bractwo -= CenaBarctwa;
+                    guiBack.monety -= CenaBractwa;
+                    odpoczynek.bractwo -= CenaBractwa;
                     GUI_S[4].normal.background = GUI_S[4].onFocused.background;
                     AnimOnPotion = true;
                 }
@@ -542,7 +542,7 @@ public class BractwoW : MonoBehaviour
             przesunTlo = Liczba_400_H; //Ustawienie wartości przycupnięcia rzeczy w górę
 
             //Pobieranie Ceny zdobycia Bractwa
-            CenaBarctwa = 50 + IleRazKupiono * 50;
+            CenaBractwa = 50 + IleRazKupiono * 50;
 
             //Zablokowana część
             if (guiMask.IndexExp_Inne[1].IndexColor.a >= 1.0f)
@@ -550,7 +550,7 @@ public class BractwoW : MonoBehaviour
                 //Pobieranie ceny bilety
                 if (DzisiajByl == false)
                 {
-                    if (guiBack.monety >= CenaBarctwa)
+                    if (guiBack.monety >= CenaBractwa)
                     {
                         GUI_S[4].normal.background = GUI_S[4].onActive.background;
                         Opis = LG_Script.TextString[298] + "\n" + LG_Script.TextString[299] + "\n" + LG_Script.TextString[300] + "\n" + LG_Script.TextString[301] + "\n" + LG_Script.TextString[302] + "\n" + LG_Script.TextString[303];
@@ -689,7 +689,7 @@ public class BractwoW : MonoBehaviour
                     IdZdolnosci = 0;//ID wybranej zdolności z przedu
                     ID_Pakietu = 0;//Podzejrzane pakiety
                     randomCz = false;//Aktywowanie animacji cząsteczek
-                    timeNaxtCzasteczka = 0;
+                    timeNextCzasteczka = 0;
                     // Returns the dimmer to its normal texture after a purchase swapped it to
                     // onFocused.
                     GUI_S[0].normal.background = GUI_S[0].onActive.background;
@@ -1058,11 +1058,11 @@ public class BractwoW : MonoBehaviour
     void Czasteczki()
     {
         //Clock for next particle
-        timeNaxtCzasteczka -= 1 * Time.deltaTime;
-        if (timeNaxtCzasteczka <= 0)
+        timeNextCzasteczka -= 1 * Time.deltaTime;
+        if (timeNextCzasteczka <= 0)
         {
             // A new particle spawns every 0.1..0.3 s.
-            timeNaxtCzasteczka = Random.Range(0.1f, 0.3f);
+            timeNextCzasteczka = Random.Range(0.1f, 0.3f);
             int lewoprawo;
             Czasteczka czasteczka = new Czasteczka();
             czasteczka.przesunY = 1.0f;

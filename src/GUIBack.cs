@@ -265,7 +265,7 @@ public class GUIBack : MonoBehaviour {
             if (GUI.Button(new Rect(oknoKomunikatu.GUI_R[3].x + oknoKomunikatu.GUI_R[5].x, oknoKomunikatu.GUI_R[3].y + oknoKomunikatu.GUI_R[5].y,
                 oknoKomunikatu.GUI_R[3].width, oknoKomunikatu.GUI_R[3].height), string.Empty + oknoKomunikatu.Lewy, oknoKomunikatu.GUI_S[3]))
             {
-                if (!oknoKomunikatu.P && oknoKomunikatu.Speed <= 1f)
+                if (!oknoKomunikatu.P && oknoKomunikatu.PozycjaY <= 1f)
                     oknoKomunikatu.L = true;
             }
 
@@ -273,7 +273,7 @@ public class GUIBack : MonoBehaviour {
             if (GUI.Button(new Rect(oknoKomunikatu.GUI_R[4].x + oknoKomunikatu.GUI_R[5].x, oknoKomunikatu.GUI_R[4].y + oknoKomunikatu.GUI_R[5].y, 
                 oknoKomunikatu.GUI_R[4].width, oknoKomunikatu.GUI_R[4].height), string.Empty + oknoKomunikatu.Prawy, oknoKomunikatu.GUI_S[4]))
             {
-                if (!oknoKomunikatu.L && oknoKomunikatu.Speed <= 1f)
+                if (!oknoKomunikatu.L && oknoKomunikatu.PozycjaY <= 1f)
                     oknoKomunikatu.P = true;
             }
 

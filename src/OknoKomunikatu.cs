@@ -20,7 +20,7 @@ public class OknoKomunikatu : MonoBehaviour {
 		public string Prawy;
 		public string Lewy;
 		public bool ON, OFF;
-		public float Speed;
+		public float PozycjaY;
 		public bool P, L;
     GameObject LG;
     Languages LG_Script;
@@ -73,9 +73,9 @@ public class OknoKomunikatu : MonoBehaviour {
 			GUI_S[i].contentOffset = offset;}
 		
 		
-						// Speed holds the current y of the panel, starting at its hidden rest
+						// PozycjaY holds the current y of the panel, starting at its hidden rest
 						// position.
-						Speed = GUI_RS[0].y;
+						PozycjaY = GUI_RS[0].y;
 	}
 	
 	void Czynnosci(){
@@ -100,9 +100,9 @@ public class OknoKomunikatu : MonoBehaviour {
 	void Update () {
 		
 		// Stop is true while the panel is above its rest y, that is, not fully hidden.
-		if(Speed < GUI_RS[0].y && !Stop)
+		if(PozycjaY < GUI_RS[0].y && !Stop)
 			Stop = true;
-		else if(Speed >= GUI_RS[0].y && Stop)
+		else if(PozycjaY >= GUI_RS[0].y && Stop)
 			Stop = false;
 		
 		if(ON)
@@ -142,19 +142,19 @@ public class OknoKomunikatu : MonoBehaviour {
 	/// is within 25 units at 480 height.
 	/// </summary>
 	void AnimON () {
-		if(Speed >= 1)
-		Speed -= Speed*10*Time.deltaTime;
+		if(PozycjaY >= 1)
+		PozycjaY -= PozycjaY*10*Time.deltaTime;
 		else
-		Speed = 1;
+		PozycjaY = 1;
 		
-		GUI_R[0] = new Rect (GUI_RS[0].x, GUI_RS[0].y - (GUI_RS[0].y-Speed),  GUI_RS[0].width,  GUI_RS[0].height);
+		GUI_R[0] = new Rect (GUI_RS[0].x, GUI_RS[0].y - (GUI_RS[0].y-PozycjaY),  GUI_RS[0].width,  GUI_RS[0].height);
 		
 		if(GUI_C[6].a < 0.196f)
 			GUI_C [6] +=  new Color(0,0,0,0.7f*Time.deltaTime);
 		else
 			GUI_S[6].normal.textColor = new Color(GUI_S[6].normal.textColor.r,GUI_S[6].normal.textColor.g,GUI_S[6].normal.textColor.b,0.196f);
 		
-		if(Speed < Liczba_25__H){
+		if(PozycjaY < Liczba_25__H){
 			GUI_S[1].normal.textColor += new Color(0,0,0,4*Time.deltaTime);
 			GUI_S[2].normal.textColor += new Color(0,0,0,4*Time.deltaTime);
 			GUI_S[3].normal.textColor += new Color(0,0,0,4*Time.deltaTime);
@@ -164,13 +164,13 @@ public class OknoKomunikatu : MonoBehaviour {
 		
 		// Snaps all alphas and the position to their final values once fully shown, so the open
 		// animation ends in an exact state.
-		if(GUI_S[4].normal.textColor.a >= 1 && Speed <= 1 ){
+		if(GUI_S[4].normal.textColor.a >= 1 && PozycjaY <= 1 ){
 			GUI_S[1].normal.textColor = new Color(GUI_S[1].normal.textColor.r,GUI_S[1].normal.textColor.g,GUI_S[1].normal.textColor.b,1);
 			GUI_S[2].normal.textColor = new Color(GUI_S[2].normal.textColor.r,GUI_S[2].normal.textColor.g,GUI_S[2].normal.textColor.b,1);
 			GUI_S[3].normal.textColor = new Color(GUI_S[3].normal.textColor.r,GUI_S[3].normal.textColor.g,GUI_S[3].normal.textColor.b,1);
 			GUI_S[4].normal.textColor = new Color(GUI_S[4].normal.textColor.r,GUI_S[4].normal.textColor.g,GUI_S[4].normal.textColor.b,1);
 			GUI_C [6] = new Color(GUI_C[6].r, GUI_C[6].g, GUI_C[6].b, 0.196f);
-			Speed = 1;
+			PozycjaY = 1;
 			GUI_R [0] = new Rect (GUI_RS[0].x, 1,  GUI_RS[0].width,  GUI_RS[0].height);
 			ON = false;
 		}
@@ -181,11 +181,11 @@ public class OknoKomunikatu : MonoBehaviour {
 	
 	void AnimOFF () {
 		
-		// Speed grows geometrically; it must start above zero or the panel never moves.
-		Speed += Speed*15*Time.deltaTime;
-		GUI_R[0] = new Rect (GUI_RS[0].x, Speed,  GUI_RS[0].width,  GUI_RS[0].height);
+		// PozycjaY grows geometrically; it must start above zero or the panel never moves.
+		PozycjaY += PozycjaY*15*Time.deltaTime;
+		GUI_R[0] = new Rect (GUI_RS[0].x, PozycjaY,  GUI_RS[0].width,  GUI_RS[0].height);
 		
-		if(Speed > Liczba_5___H){
+		if(PozycjaY > Liczba_5___H){
 			GUI_S[1].normal.textColor -= new Color(0,0,0,4*Time.deltaTime);
 			GUI_S[2].normal.textColor -= new Color(0,0,0,4*Time.deltaTime);
 			GUI_S[3].normal.textColor -= new Color(0,0,0,4*Time.deltaTime);
@@ -197,14 +197,14 @@ public class OknoKomunikatu : MonoBehaviour {
 		// Closing finishes only when text is transparent and the panel is back at rest; pending
 		// button flags are cleared here.
 		if(GUI_S[4].normal.textColor.a <= 0){
-			if(Speed >= GUI_RS[0].y){
+			if(PozycjaY >= GUI_RS[0].y){
 				GUI_S[1].normal.textColor = new Color(GUI_S[1].normal.textColor.r,GUI_S[1].normal.textColor.g,GUI_S[1].normal.textColor.b,0);
 				GUI_S[2].normal.textColor = new Color(GUI_S[2].normal.textColor.r,GUI_S[2].normal.textColor.g,GUI_S[2].normal.textColor.b,0);
 				GUI_S[3].normal.textColor = new Color(GUI_S[3].normal.textColor.r,GUI_S[3].normal.textColor.g,GUI_S[3].normal.textColor.b,0);
 				GUI_S[4].normal.textColor = new Color(GUI_S[4].normal.textColor.r,GUI_S[4].normal.textColor.g,GUI_S[4].normal.textColor.b,0);
 				GUI_C [6] = new Color(GUI_C[6].r, GUI_C[6].g, GUI_C[6].b, 0f);
-				Speed = GUI_RS[0].y;
-				GUI_R [0] = new Rect (GUI_RS[0].x, Speed,  GUI_RS[0].width,  GUI_RS[0].height);
+				PozycjaY = GUI_RS[0].y;
+				GUI_R [0] = new Rect (GUI_RS[0].x, PozycjaY,  GUI_RS[0].width,  GUI_RS[0].height);
 				P = false;
 				L = false;
 				OFF = false;

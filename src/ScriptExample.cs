@@ -23,8 +23,8 @@ public class ExampleClass : MonoBehaviour {
 
 	public List<Wykres2> Wykres;
 
-	public float skala_picel_down;
-	public float skala_picel_up;
+	public float skala_pixel_down;
+	public float skala_pixel_up;
 	public float wysokosc;
 
 	public Rect windowRect = new Rect(20, 20, 120, 50);
@@ -33,8 +33,8 @@ public class ExampleClass : MonoBehaviour {
 
 		// Column width is the window width split across entries, minus 2; for a 120 wide window
 		// and 4 entries that is 28.
-		skala_picel_down = windowRect.width/Wykres.Count - 2;
-		skala_picel_up = ((windowRect.height+150)*wysokosc)/243;
+		skala_pixel_down = windowRect.width/Wykres.Count - 2;
+		skala_pixel_up = ((windowRect.height+150)*wysokosc)/243;
 
 		// Chart baseline sits 10 pixels above the window bottom.
 		from = new Vector2(from.x, windowRect.height-10);
@@ -47,8 +47,8 @@ public class ExampleClass : MonoBehaviour {
 	void WindowFunction(int windowID) { 
 
 		for(int i=0; i<Wykres.Count; i++){
-			// Entry height is scaled as a percentage of skala_picel_up.
-			float wyso2 = Wykres[i].Position.y*skala_picel_up/100;
+			// Entry height is scaled as a percentage of skala_pixel_up.
+			float wyso2 = Wykres[i].Position.y*skala_pixel_up/100;
 
 			if(i==0){
 				wysokosc = 0;
@@ -58,14 +58,14 @@ public class ExampleClass : MonoBehaviour {
 					wysokosc += Wykres[i].Position.y;
 				}
 
-				float wyso_minus2 = Wykres[i-1].Position.y*skala_picel_up/100;
+				float wyso_minus2 = Wykres[i-1].Position.y*skala_pixel_up/100;
 				// Each entry starts one column further right and raised by the previous entry's
 				// scaled height.
-				Wykres[i].From = new Vector2(skala_picel_down*i+from.x, Wykres[i-1].From.y-wyso_minus2);
+				Wykres[i].From = new Vector2(skala_pixel_down*i+from.x, Wykres[i-1].From.y-wyso_minus2);
 			}
 			
 			// Z becomes the hypotenuse of width and scaled height, the length of the red diagonal.
-			Wykres[i].Position = new Vector3(skala_picel_down, Wykres[i].Position.y, Mathf.Sqrt(Wykres[i].Position.x*Wykres[i].Position.x+wyso2*wyso2));
+			Wykres[i].Position = new Vector3(skala_pixel_down, Wykres[i].Position.y, Mathf.Sqrt(Wykres[i].Position.x*Wykres[i].Position.x+wyso2*wyso2));
 			katTanges =  Mathf.Atan2 (wyso2*-1,Wykres[i].Position.x);
 			// Radians to degrees, since 45 degrees is 0.7853982 radians.
 			kat = katTanges*45/(0.7853982f);

@@ -30,7 +30,7 @@ public class Wykres : MonoBehaviour {
 	public int najmniejszaWartosc = 10000000; // wyliczana 
 	public int najwiekszaWartosc; // wyliczana 
 
-	private float PunktToPixe;
+	private float PunktToPixel;
 
 	public List<DataWykres> PunktyWykresu; 
 
@@ -55,7 +55,7 @@ public class Wykres : MonoBehaviour {
 		SkalaOsiY = najwiekszaWartosc-najmniejszaWartosc;
 		if(SkalaOsiY == 0){SkalaOsiY = 1;}
 		// Pixels per unit follow this range.
-		PunktToPixe = GUI_R[1].y/2/SkalaOsiY;
+		PunktToPixel = GUI_R[1].y/2/SkalaOsiY;
 
 		for(int i=0; i < PunktyWykresu.Count; i++){
 			if(i==0){
@@ -74,7 +74,7 @@ public class Wykres : MonoBehaviour {
 				// Rise is the change from the previous value; the first point uses its own value.
 				PunktyWykresu[i].SubyPrzyrost = PunktyWykresu[i].Suby - PunktyWykresu[i-1].Suby;
 			}
-			PunktyWykresu[i].triangle = new Vector3(GUI_R[1].width/SkalaOsiX, PunktyWykresu[i].SubyPrzyrost*PunktToPixe, Mathf.Sqrt((GUI_R[1].width/SkalaOsiX)*(GUI_R[1].width/SkalaOsiX)+(PunktyWykresu[i].SubyPrzyrost*PunktToPixe)*(PunktyWykresu[i].SubyPrzyrost*PunktToPixe))); 
+			PunktyWykresu[i].triangle = new Vector3(GUI_R[1].width/SkalaOsiX, PunktyWykresu[i].SubyPrzyrost*PunktToPixel, Mathf.Sqrt((GUI_R[1].width/SkalaOsiX)*(GUI_R[1].width/SkalaOsiX)+(PunktyWykresu[i].SubyPrzyrost*PunktToPixel)*(PunktyWykresu[i].SubyPrzyrost*PunktToPixel))); 
 			float katTanges =  Mathf.Atan2 (PunktyWykresu[i].triangle.y,PunktyWykresu[i].triangle.x);
 			// Negative divisor turns radians into degrees with upward rises as negative GUI
 			// rotation.
