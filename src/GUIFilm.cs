@@ -52,7 +52,7 @@ public bool input;
 public Vector2 MousePositionStart;
 public float przesunMouse;
 public float przesunRedBlock;
-public float przsunRedBlockDeley;
+public float przesunRedBlockDelay;
 public int menuID;
 public float timeInput;
 //Animacje
@@ -251,7 +251,7 @@ public TubeStim tubeStim;
                 // the old-minus-new tab distance keeps the highlight where it was, and it then
                 // eases to the new tab. For example, going from tab 3 to tab 0 gives a delay of 3
                 // tab widths.
-                przsunRedBlockDeley = menuID * GUI_R[1].width;
+                przesunRedBlockDelay = menuID * GUI_R[1].width;
                 menuID = 0;
             }
         }
@@ -259,7 +259,7 @@ public TubeStim tubeStim;
         {
             if (menuID != 1)
             {
-                przsunRedBlockDeley = (menuID - 1) * GUI_R[1].width;
+                przesunRedBlockDelay = (menuID - 1) * GUI_R[1].width;
                 menuID = 1;
             }
         }
@@ -267,7 +267,7 @@ public TubeStim tubeStim;
         {
             if (menuID != 2)
             {
-                przsunRedBlockDeley = (menuID - 2) * GUI_R[1].width;
+                przesunRedBlockDelay = (menuID - 2) * GUI_R[1].width;
                 menuID = 2;
             }
         }
@@ -275,7 +275,7 @@ public TubeStim tubeStim;
         {
             if (menuID != 3)
             {
-                przsunRedBlockDeley = (menuID - 3) * GUI_R[1].width;
+                przesunRedBlockDelay = (menuID - 3) * GUI_R[1].width;
                 menuID = 3;
             }
         }
@@ -504,7 +504,7 @@ public TubeStim tubeStim;
             raz = 0;
             menuID = 0;
             GUI_R[5] = GUI_RS[5];
-            przsunRedBlockDeley = 0;
+            przesunRedBlockDelay = 0;
             guiUpBelka.GUI_S[11].normal.textColor = new Color(guiUpBelka.GUI_S[11].normal.textColor.r, guiUpBelka.GUI_S[11].normal.textColor.g, guiUpBelka.GUI_S[11].normal.textColor.b, 0f);
             guiUpBelka.GUI_S[1].normal.textColor = new Color(guiUpBelka.GUI_S[1].normal.textColor.r, guiUpBelka.GUI_S[1].normal.textColor.g, guiUpBelka.GUI_S[1].normal.textColor.b, 1f);
             guiUpBelka.GUI_R[1] = guiUpBelka.GUI_RS[1];
@@ -749,17 +749,17 @@ public TubeStim tubeStim;
             }
         }
         //Delay
-        if (przesunRedBlock > przsunRedBlockDeley)
+        if (przesunRedBlock > przesunRedBlockDelay)
         {
-            przsunRedBlockDeley += (przesunRedBlock - przsunRedBlockDeley) * 9f * Time.deltaTime;
+            przesunRedBlockDelay += (przesunRedBlock - przesunRedBlockDelay) * 9f * Time.deltaTime;
         }             
-        if (przesunRedBlock < przsunRedBlockDeley)
+        if (przesunRedBlock < przesunRedBlockDelay)
         {
-            przsunRedBlockDeley -= (przsunRedBlockDeley - przesunRedBlock) * 9f * Time.deltaTime;
+            przesunRedBlockDelay -= (przesunRedBlockDelay - przesunRedBlock) * 9f * Time.deltaTime;
         }
         // Highlight x is the first tab plus menuID tab widths plus the eased offset. This is the
         // position that Anim() turns into the page scroll.
-        GUI_R[5] = new Rect(GUI_R[1].x + menuID * GUI_R[1].width + przsunRedBlockDeley, GUI_R[5].y, GUI_R[5].width, GUI_R[5].height);
+        GUI_R[5] = new Rect(GUI_R[1].x + menuID * GUI_R[1].width + przesunRedBlockDelay, GUI_R[5].y, GUI_R[5].width, GUI_R[5].height);
         //Zatrzymanie przesuwania
         if (input == false)
         {
@@ -775,7 +775,7 @@ public TubeStim tubeStim;
                         // menuID now adds one tab width to the highlight base, so the delay drops
                         // by one width to keep the highlight where it is. For example, a delay of
                         // 40 with a width of 200 becomes -160. It then eases to 0.
-                        przsunRedBlockDeley = (GUI_R[1].width - przsunRedBlockDeley) * -1;
+                        przesunRedBlockDelay = (GUI_R[1].width - przesunRedBlockDelay) * -1;
                         przesunRedBlock = 0;
                     }
                     else
@@ -797,7 +797,7 @@ public TubeStim tubeStim;
                         menuID--;
                         // This mirrors the forward case. The base moved one width left, so the
                         // delay grows by one width.
-                        przsunRedBlockDeley = GUI_R[1].width + przsunRedBlockDeley;
+                        przesunRedBlockDelay = GUI_R[1].width + przesunRedBlockDelay;
                         przesunRedBlock = 0;
                     }
                     else

@@ -177,7 +177,7 @@ public class Sport : MonoBehaviour
         GUI.Box(GUI_R[5], LG_Script.TextString[285], GUI_S[5]);
 
         // Clicks are ignored while the other screen's delay value is above 0.5.
-        if (GUI.Button(GUI_R[6], "" + czynnosc1, GUI_S[6]) && guiFilm.przsunRedBlockDeley <= 0.5f)
+        if (GUI.Button(GUI_R[6], "" + czynnosc1, GUI_S[6]) && guiFilm.przesunRedBlockDelay <= 0.5f)
         {
             // Recording needs fewer than 3 videos, at least 2 experience, and the button label
             // equal to entry 38. Otherwise Komunikat explains which rule failed.
@@ -190,7 +190,7 @@ public class Sport : MonoBehaviour
                 Komunikat(czynnosc1);
             }
         }
-        if (GUI.Button(GUI_R[7], "" + czynnosc2, GUI_S[7]) && guiFilm.przsunRedBlockDeley <= 0.5f)
+        if (GUI.Button(GUI_R[7], "" + czynnosc2, GUI_S[7]) && guiFilm.przesunRedBlockDelay <= 0.5f)
         {
             if (guiVideo.VideoList.Count < 3 && guiBack.real_exp >= 2 && czynnosc2 == LG_Script.TextString[38])
             {
@@ -201,7 +201,7 @@ public class Sport : MonoBehaviour
                 Komunikat(LG_Script.TextString[41]);
             }
         }
-        if (GUI.Button(GUI_R[8], "" + czynnosc3, GUI_S[8]) && guiFilm.przsunRedBlockDeley <= 0.5f)
+        if (GUI.Button(GUI_R[8], "" + czynnosc3, GUI_S[8]) && guiFilm.przesunRedBlockDelay <= 0.5f)
         {
             if (guiVideo.VideoList.Count < 3 && guiBack.real_exp >= 2 && czynnosc3 == LG_Script.TextString[38])
             {
@@ -596,7 +596,7 @@ public class Sport : MonoBehaviour
             guiFilm.input = false;
             guiFilm.menuID = 0;//Rysowanie menu dla pasków
             guiFilm.GUI_R[5] = guiFilm.GUI_RS[5];//Suwak Pozytywnych komentarzy
-            guiFilm.przsunRedBlockDeley = 0;
+            guiFilm.przesunRedBlockDelay = 0;
 
             guiUpBelka.GUI_S[11].normal.textColor = new Color(guiUpBelka.GUI_S[11].normal.textColor.r, guiUpBelka.GUI_S[11].normal.textColor.g, guiUpBelka.GUI_S[11].normal.textColor.b, 0);
             guiUpBelka.GUI_S[1].normal.textColor = new Color(guiUpBelka.GUI_S[1].normal.textColor.r, guiUpBelka.GUI_S[1].normal.textColor.g, guiUpBelka.GUI_S[1].normal.textColor.b, 1);//Pierwszy Ekran 

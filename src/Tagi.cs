@@ -273,8 +273,8 @@ public class Tagi : MonoBehaviour
         GUI.Box(GUI_R[0], LG_Script.TextString[262], GUI_S[0]);
         GUI.Box(GUI_R[1], LG_Script.TextString[263], GUI_S[1]);
         GUI.Box(GUI_R[2], LG_Script.TextString[264], GUI_S[2]);
-        // Clicks are ignored until guiFilm.przsunRedBlockDeley falls to 0.5 or below.
-        if (GUI.Button(GUI_R[3], czynnosc1 + string.Empty, GUI_S[3]) && guiFilm.przsunRedBlockDeley <= 0.5f)
+        // Clicks are ignored until guiFilm.przesunRedBlockDelay falls to 0.5 or below.
+        if (GUI.Button(GUI_R[3], czynnosc1 + string.Empty, GUI_S[3]) && guiFilm.przesunRedBlockDelay <= 0.5f)
         {
             // Entering requires fewer than 3 videos, real_exp of at least 2, and the button label
             // equal to entry 38. Any other case shows the matching message instead.
@@ -289,7 +289,7 @@ public class Tagi : MonoBehaviour
             }
 
         }
-        if (GUI.Button(GUI_R[4], czynnosc2 + string.Empty, GUI_S[4]) && guiFilm.przsunRedBlockDeley <= 0.5f)
+        if (GUI.Button(GUI_R[4], czynnosc2 + string.Empty, GUI_S[4]) && guiFilm.przesunRedBlockDelay <= 0.5f)
         {
             if (guiVideo.VideoList.Count < 3 && guiBack.real_exp >= 2 && czynnosc2 == LG_Script.TextString[38])
             {
@@ -828,7 +828,7 @@ public class Tagi : MonoBehaviour
             guiFilm.input = false;
             guiFilm.menuID = 0;
             guiFilm.GUI_R[5] = guiFilm.GUI_RS[5];     //pasek pod filmikiem
-            guiFilm.przsunRedBlockDeley = 0;
+            guiFilm.przesunRedBlockDelay = 0;
 
             //////////////////
             guiUpBelka.GUI_S[11].normal.textColor = new Color(guiUpBelka.GUI_S[11].normal.textColor.r, guiUpBelka.GUI_S[11].normal.textColor.g, guiUpBelka.GUI_S[11].normal.textColor.b, 0);

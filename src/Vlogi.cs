@@ -221,7 +221,7 @@ public class Vlogi : MonoBehaviour
 		// A click counts only once guiFilm's red-block delay is at most 0.5. Recording needs fewer
 		// than 3 videos, real_exp of at least 2, and the label still reading "can record".
 		// Otherwise the reason is shown in a popup.
-		if (GUI.Button (GUI_R [4], "" + czynnosc1, GUI_S [4]) && guiFilm.przsunRedBlockDeley <= 0.5f) 
+		if (GUI.Button (GUI_R [4], "" + czynnosc1, GUI_S [4]) && guiFilm.przesunRedBlockDelay <= 0.5f) 
 		{
 			if(guiVideo.VideoList.Count < 3 && guiBack.real_exp >= 2 && czynnosc1 == LG_Script.TextString [38])
 			{
@@ -234,7 +234,7 @@ public class Vlogi : MonoBehaviour
 				Komunikat(czynnosc1);
 			}
 		}
-		if (GUI.Button (GUI_R [5], "" + czynnosc2, GUI_S [5]) && guiFilm.przsunRedBlockDeley <= 0.5f) 
+		if (GUI.Button (GUI_R [5], "" + czynnosc2, GUI_S [5]) && guiFilm.przesunRedBlockDelay <= 0.5f) 
 		{
 			if(guiVideo.VideoList.Count < 3 && guiBack.real_exp >= 2 && czynnosc2 == LG_Script.TextString [38])
 			{
@@ -247,7 +247,7 @@ public class Vlogi : MonoBehaviour
 				Komunikat(czynnosc2);
 			}
 		}
-		if (GUI.Button (GUI_R [6], "" + czynnosc3, GUI_S [6]) && guiFilm.przsunRedBlockDeley <= 0.5f) 
+		if (GUI.Button (GUI_R [6], "" + czynnosc3, GUI_S [6]) && guiFilm.przesunRedBlockDelay <= 0.5f) 
 		{
 			// Even when all the conditions are met, the third type only shows the "NIE" popup and
 			// never starts an animation.
@@ -875,7 +875,7 @@ public class Vlogi : MonoBehaviour
 			
 			GUI_R [5] = GUI_RS [5];
 			
-			guiFilm.przsunRedBlockDeley = 0;
+			guiFilm.przesunRedBlockDelay = 0;
 			
 			//Reset na vlog
 			
