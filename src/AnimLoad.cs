@@ -25,7 +25,7 @@ public class AnimLoad : MonoBehaviour
 
 	void Update ()
 	{
-		if(Anim.animLoagGame)
+		if(Anim.animLoadGame)
 		{
 			time += 1f * Time.deltaTime;
 			if(time > 0.3f)
@@ -56,7 +56,7 @@ public class AnimLoad : MonoBehaviour
 			{
 				Anim.GUI_R[1] = new Rect(GUI_R_A[0].x,GUI_R_A[0].y - przesun,GUI_R_A[0].width,GUI_R_A[0].height);
 			}
-			// LoadLevel is called every frame until the scene changes, since animLoagGame is never
+			// LoadLevel is called every frame until the scene changes, since animLoadGame is never
 			// cleared here.
 			if(Anim.GUI_R[1].y <= speed3)
 			{

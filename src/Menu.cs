@@ -27,7 +27,7 @@ public class Menu : MonoBehaviour {
 	public bool animToMenu;
 	public bool animVideo;
 	public bool animVideoNext;
-	public bool animLoagGame;
+	public bool animLoadGame;
 	public bool animLanguages;
 	
 	public string T1;
@@ -193,7 +193,7 @@ public class Menu : MonoBehaviour {
 				{
 					animButton = true;
 					button = 2;
-					animLoagGame = true;
+					animLoadGame = true;
 				}
 			}
 			if(GUI.Button(GUI_R[6], "" + LG_Script.TextString[7], GUI_S[6]))
