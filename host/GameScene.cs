@@ -1,6 +1,6 @@
 // Scene 4 "Game": the objects and components the scene held, added in the order their Starts need
 // (text loaders first, Tagi before LoadGame), and the references between them. Each component's
-// own Inspector values are set by its Set overload in GameData*.cs.
+// own Inspector values are set by its Set overload in the GameScene.*.cs parts.
 using UnityEngine;
 using UnityEngine.UI;
 using static Inspector;

@@ -1,4 +1,4 @@
-// Inspector values of the Game scene: the office, the career tree and the video screens.
+// Inspector values of the Game scene: the office, the top bar, the career tree, the video and games screens.
 // Layout (854x480): top bar 0-60 (section buttons stacked at the left, titles in the middle, rest/city/bell
 // at the right; the screens' exit buttons take the bell's place), the HUD strip 62-110 (drawn over every
 // screen), the office / career / video screens below it.
