@@ -49,7 +49,7 @@ static partial class GameScene
 			S(18, C(1, 0.85f, 0.3f, 0)));
 		c.GUI_C = L(White, White, White, C(0.3f, 0.7f, 1, 1), C(1, 0.8f, 0.2f, 1), White,
 			White,           // 6 main view (hint, Escape gate)
-			C(0, 0, 0, 0));  // 7 cover
+			Black0);         // 7 cover
 	}
 
 	static void Set(GUIUpBelka c)
@@ -93,8 +93,8 @@ static partial class GameScene
 			S(18, Clear, "city_label"));
 		c.GUI_C = L(White, White, White, White, White, White,
 			White, White, White,    // 6-8 rest, city, notifications
-			C(1, 1, 1, 0),          // 9 LastName box
-			C(1, 1, 1, 0));         // 10 city label; shop/brotherhood close gate
+			Clear,                  // 9 LastName box
+			Clear);                 // 10 city label; shop/brotherhood close gate
 	}
 
 	static void Set(GUIKariera c)
@@ -129,8 +129,8 @@ static partial class GameScene
 			S(0, Clear, "career_exit"),
 			S(18, Clear));
 		c.GUI_C = L(
-			C(1, 1, 1, 0),              // 0 shown gate
-			C(1, 1, 1, 0),              // 1 background
+			Clear,                      // 0 shown gate
+			Clear,                      // 1 background
 			White,                      // 2 list body
 			White,                      // 3 headers
 			C(0, 0.72f, 0.83f, 0),      // 4 category accent (Films)
@@ -161,7 +161,7 @@ static partial class GameScene
 			S(12, White, "element_films"),
 			S(12, White, "element_other"),
 			S(12, White, "element_games"));
-		c.GUI_C = L(C(1, 0.8f, 0.2f, 1), White, C(1, 1, 1, 0));  // frame, unused, buy button (faded in)
+		c.GUI_C = L(C(1, 0.8f, 0.2f, 1), White, Clear);  // frame, unused, buy button (faded in)
 	}
 
 	static void Set(LockElement c)
@@ -219,10 +219,10 @@ static partial class GameScene
 			S(12, Clear, "bar_publish"),
 			S(14, Clear));
 		c.GUI_C = L(
-			C(1, 1, 1, 0),              // 0 tab strip
+			Clear,                      // 0 tab strip
 			C(0.93f, 0.33f, 0.26f, 0),  // 1 highlight (shown gate)
-			C(1, 1, 1, 0),              // 2 page
-			C(0, 0, 0, 0),              // 3 cover of the bar
+			Clear,                      // 2 page
+			Black0,                     // 3 cover of the bar
 			White,                      // 4 exit
 			C(0.95f, 0.3f, 0.25f, 1),   // 5 recording
 			C(1, 0.75f, 0.2f, 1),       // 6 editing
@@ -307,7 +307,7 @@ static partial class GameScene
 			S(16, C(98 / 255f, 184 / 255f, 224 / 255f, 0)) };
 	}
 
-	static List<Color> PageColours() { return L(C(1, 1, 1, 0), C(1, 1, 1, 0), C(1, 1, 1, 0), C(1, 1, 1, 0), C(0.3f, 0.75f, 0.35f, 0)); }
+	static List<Color> PageColours() { return L(Clear, Clear, Clear, Clear, C(0.3f, 0.75f, 0.35f, 0)); }
 
 	static void Set(Vlogi c)
 	{
@@ -387,7 +387,7 @@ static partial class GameScene
 			R(20, 160, 600, 36));   // 6 no games yet
 		c.GUI_S = L(S(0, Clear, "games_background"), S(20, Clear), S(16, Clear, "button"), S(16, Clear, "button"),
 			S(16, Clear, "game_row"), S(14, Clear), S(16, Clear));
-		c.GUI_C = L(C(1, 1, 1, 0), C(1, 1, 1, 1), C(1, 1, 1, 1));
+		c.GUI_C = L(Clear, White, White);
 	}
 
 	static void Set(TubeStim c)
@@ -406,7 +406,7 @@ static partial class GameScene
 			R(640, 0, 160, 34));    // 7 buy button / owned
 		c.GUI_S = L(S(0, White, "store_background"), S(20, White), S(16, White, "button"), S(0, White),
 			S(16, White, "category_row"), S(16, White), S(14, White), S(16, White, "buy_game"));
-		c.GUI_C = L(C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1));
+		c.GUI_C = L(White, White, White, White);
 		c.Kategorie = L(
 			Kategoria("Action", Gra("Block World", 0, true, 5), Gra("Space Raiders", 60, false, 4), Gra("Street Kart", 90, false, 3)),
 			Kategoria("Strategy", Gra("Castle Lords", 80, false, 4), Gra("City Planner", 120, false, 3), Gra("Card Tactics", 50, false, 5)),

@@ -29,7 +29,7 @@ static class MenuScenes
 		Skala();
 		GameObject root = Go("Menu");
 		skalaMenu scale = Add<skalaMenu>(root, s => { s.guir = R(0, 0, 854, 480); s.tlo = S(0, C(0, 0, 0, 1), "bar"); });
-		Color clear = C(1, 1, 1, 0), white = C(1, 1, 1, 1), dark = C(0.1f, 0.1f, 0.1f, 0);
+		Color clear = C(1, 1, 1, 0), white = C(1, 1, 1, 1);
 		Menu menu = Add<Menu>(root, m =>
 		{
 			m.wersja = "1.0";
@@ -67,8 +67,8 @@ static class MenuScenes
 			m.GUI_S = L(
 				S(0, white, "menu_background"),
 				S(0, white, "panel"),
-				S(30, C(1, 1, 1, 1), "start_button"),
-				S(14, C(1, 1, 1, 0)),
+				S(30, white, "start_button"),
+				S(14, clear),
 				S(22, clear, "button"),
 				new GUIStyle { fontSize = 22, normal = { textColor = clear, background = Tex("button") }, onNormal = { background = Tex("button_save") } },
 				S(22, clear, "button"),
@@ -118,7 +118,7 @@ static class MenuScenes
 			rects.Add(R(127, 30, 600, 44));                                            // 31 title
 			rects.Add(R(227, 200, 400, 50));                                           // 32 loading
 			r.GUI_R = rects;
-			var styles = L(S(0, white, "backdrop"), S(24, C(1, 1, 1, 0), "register_button"), S(0, white, "form"), S(0, white, "form_header"),
+			var styles = L(S(0, white, "backdrop"), S(24, clear, "register_button"), S(0, white, "form"), S(0, white, "form_header"),
 				S(18, white), S(18, white, "field"), S(18, white), S(0, white, "male"), S(0, white, "female"), S(18, white));
 			for (int i = 1; i <= 9; i++) styles.Add(S(0, white, "avatar" + i));
 			styles.Add(S(18, white));
@@ -127,7 +127,7 @@ static class MenuScenes
 			for (int i = 0; i < 11; i++) styles.Add(S(0, swatches[i], i == 0 ? "swatch" : null));
 			styles.Add(S(0, white, "highlight"));
 			styles.Add(S(22, white));
-			styles.Add(S(26, C(1, 1, 1, 0)));
+			styles.Add(S(26, clear));
 			r.GUI_S = styles;
 			r.GUI_C = L(C(0, 0, 0, 0), C(0.75f, 0, 0, 0), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1));
 		});

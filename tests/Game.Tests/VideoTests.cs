@@ -84,7 +84,7 @@ public class VideoTests
 
 	static void NoErrors(Play p) { Assert.DoesNotContain("log ERROR", p.History); }
 
-	// ---- one test per job ----
+	// ---- what the player does ----
 
 	[Fact]
 	public void VideosButtonOpensTheScreenWhoseTabsAndSwipeChangePagesAndExitRestoresTheTopBar()
@@ -341,7 +341,7 @@ public class VideoTests
 		NoErrors(p);
 	}
 
-	// ---- the rules the jobs rest on ----
+	// ---- the rules behind it ----
 
 	[Fact]
 	public void AFinishedRowShowsTheWholeCoinsItPays()
