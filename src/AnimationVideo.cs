@@ -119,9 +119,9 @@ public class AnimationVideo : MonoBehaviour {
 		if(time>0.5){
 			if(AnimRegister==false){
 				if(nowNapis==1){
-					// The negative offset decays toward zero, so the caption slides in from the
-					// left. It starts at -speed2 after each advance.
-					przesunNapis1 -= przesunNapis1 * speed2 * Time.deltaTime;
+					// The negative offset decays toward zero, at most all of it in a frame, so the
+					// caption slides in from the left. It starts at -speed2 after each advance.
+					przesunNapis1 -= przesunNapis1 * Mathf.Min(1f, speed2 * Time.deltaTime);
 					if(Anim.GUI_S[17].normal.textColor.a<1f){Anim.GUI_S[17].normal.textColor += new Color(0,0,0, speed3 * Time.deltaTime); }
 					else{
 						Anim.GUI_S[17].normal.textColor = new Color(Anim.GUI_S[17].normal.textColor.r, Anim.GUI_S[17].normal.textColor.g, Anim.GUI_S[17].normal.textColor.b, 1f);
@@ -134,7 +134,7 @@ public class AnimationVideo : MonoBehaviour {
 					Anim.GUI_R[17]= new Rect(GUI_R_A[0].x+przesunNapis1, GUI_R_A[0].y, GUI_R_A[0].width, GUI_R_A[0].height);
 				}
 				else if(nowNapis==2){
-				przesunNapis2 -= przesunNapis2 * speed2 * Time.deltaTime;
+				przesunNapis2 -= przesunNapis2 * Mathf.Min(1f, speed2 * Time.deltaTime);
 					if(Anim.animVideoNext==false){
 						if(Anim.GUI_S[18].normal.textColor.a<1f){Anim.GUI_S[18].normal.textColor += new Color(0,0,0, speed3 * Time.deltaTime); }
 						if(animations==true){timeONAnimations += 1f * Time.deltaTime;if(timeONAnimations > 0.1f){timeONAnimations = 0f;animations=false;}}

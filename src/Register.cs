@@ -266,7 +266,7 @@ public class Register : MonoBehaviour {
                 raz2 = 1;
             }
 
-            przesun -= przesun * (9f*PlayerPrefs.GetFloat("Screen.h")/480) * Time.deltaTime;
+            przesun -= przesun * Mathf.Min(1f, (9f*PlayerPrefs.GetFloat("Screen.h")/480) * Time.deltaTime);
 
             GUI_R[1] = new Rect(GUI_RS[1].x, rect.y - (160f*PlayerPrefs.GetFloat("Screen.h")/480-przesun), GUI_RS[1].width, GUI_RS[1].height);
 
@@ -390,9 +390,9 @@ public class Register : MonoBehaviour {
 
             GUI_C[0] -= new Color(0,0,0,6*Time.deltaTime);
 
-            // The button drops by the decaying distance; the form only starts fading in once less
-            // than 1 px remains.
-            przesun -= przesun * (10f*PlayerPrefs.GetFloat("Screen.h")/480) * Time.deltaTime;
+            // The button drops by the decaying distance, at most all of it in a frame; the form
+            // only starts fading in once less than 1 px remains.
+            przesun -= przesun * Mathf.Min(1f, (10f*PlayerPrefs.GetFloat("Screen.h")/480) * Time.deltaTime);
 
 
             GUI_C[1] = new Color32((byte)r,(byte)g,(byte)b,255);

@@ -59,6 +59,14 @@ public class MenuTests
 	}
 
 	[Fact]
+	public void IntroCaptionsSettleInPlaceOnALargeScreen()
+	{
+		using var p = new Play(width: 3840, height: 2160);
+		p.ToMenu().Do("click New game", "wait 3");
+		p.See("Box \"You have a camera and a dream.\" (661,675,2518,180)");
+	}
+
+	[Fact]
 	public void LoadGameDoesNothingWithoutASaveAndLoadsTheNextSceneWithOne()
 	{
 		using var p = new Play();
