@@ -80,8 +80,8 @@ public class AnimToLanguages : MonoBehaviour
 				{
 					przesun =1f;
 					Anim.GUI_R[11] = new Rect(GUI_R_A[0].x,GUI_R_A[0].y - (speed3 - przesun),GUI_R_A[0].width,GUI_R_A[0].height);
-					// Flag set before the load so the Intro scene can tell it was opened from the
-					// menu.
+					// Flag set before the load so the language choice after the Intro scene can tell
+					// it was opened from the menu.
 					PlayerPrefs.SetInt("WczytanoZ_Menu_data",1);
 					Application.LoadLevel("Intro");
 					// Reset after LoadLevel is requested; the scene change takes effect at the end
