@@ -218,8 +218,7 @@ public class BractwoW : MonoBehaviour
         //=======================================================Skalowanie Przesunięcia tekstu
         for (int i = 0; i < GUI_S.Count; i++)
         {
-            Vector2 vectors = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-            GUI_S[i].contentOffset = vectors;
+            GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
         }
 
         //=========================================================Opisy potków

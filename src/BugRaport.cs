@@ -80,8 +80,7 @@ public class BugRaport : MonoBehaviour {
 		}
 		
 		for(int i = 0; i < GUI_S.Count; i++){
-			Vector2 vector = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-			GUI_S[i].contentOffset = vector;
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
 		}
 	}
 

@@ -136,8 +136,7 @@ public class GUIBack : MonoBehaviour {
 
         for (int i = 0; i < GUI_S.Count; i++)
         {
-            Vector2 v = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
-            GUI_S[i].contentOffset = v;
+            GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
         }
             
         // Toggling enabled runs OnDisable/OnEnable once after setup.

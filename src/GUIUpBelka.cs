@@ -116,8 +116,7 @@ public class GUIUpBelka : MonoBehaviour {
 		{
 			// Content offsets were also authored for 854x480 and are stretched per axis, unlike
 			// fonts, which follow the diagonal.
-			Vector2 SP = new Vector2 (GUI_SA [i].x * PlayerPrefs.GetFloat ("Screen.w") / 854, GUI_SA [i].y * PlayerPrefs.GetFloat ("Screen.h") / 480);
-			GUI_S [i].contentOffset = SP;
+			GUI_S [i].contentOffset = new Vector2 (GUI_SA [i].x * PlayerPrefs.GetFloat ("Screen.w") / 854, GUI_SA [i].y * PlayerPrefs.GetFloat ("Screen.h") / 480);
 		}
         dziesiec = 13.34f * PlayerPrefs.GetFloat("Screen.h") / 480;
         skala60 = 60 * PlayerPrefs.GetFloat("Screen.w") / 854;

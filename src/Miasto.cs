@@ -115,8 +115,7 @@ public class Miasto : MonoBehaviour
 		//Obliczanie proporcji ContentOffset
 		for(int i = 0;i<GUI_S.Count;i++)
 		{
-			Vector2 temp = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w")/854,GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h")/480);
-			GUI_S[i].contentOffset = temp;
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x*PlayerPrefs.GetFloat("Screen.w")/854,GUI_SA[i].y*PlayerPrefs.GetFloat("Screen.h")/480);
 		}
 		//Tworzenie wektora wypisuj¹cego co jest wybrane
 		BractwoW = new Vector2(-140f*PlayerPrefs.GetFloat("Screen.w")/854,0);

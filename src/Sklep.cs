@@ -60,8 +60,7 @@ public class Sklep : MonoBehaviour {
 		}
 		//wyglicrza  position
 		for (int i=0; i<GUI_S.Count; i++){
-			Vector2 WP = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-			GUI_S[i].contentOffset = WP;
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
 		}
 	}
 	void Update () {
