@@ -533,7 +533,7 @@ public class BractwoW : MonoBehaviour
     //==============================================Animacja pojawienia się ON
     void AnimON()
     {
-        int ID_Rect;
+        int index;
 
         //Generowanie Przesunięcia tła
         if (etapOn == 0)
@@ -581,18 +581,18 @@ public class BractwoW : MonoBehaviour
             przesunTlo -= przesunTlo * 8f * Time.deltaTime;
 
             //Podlsunięcie elementów do oddówi do przodu
-            ID_Rect = 0; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 0; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
+            index = 1; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
             // Alpha rises 3 per second, so these fade in within about a third of a second, before
             // the slide ends.
-            ID_Rect = 2; GUI_C[ID_Rect] += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis
-            ID_Rect = 4; GUI_C[ID_Rect] += new Color(0, 0, 0, 3f * Time.deltaTime); //Cena bilety
-            ID_Rect = 10; guiUpBelka.GUI_C[ID_Rect] += new Color(0, 0, 0, 3f * Time.deltaTime); //Cena big
-            ID_Rect = 14; guiUpBelka.GUI_S[ID_Rect].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //PLN big
+            index = 2; GUI_C[index] += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis
+            index = 4; GUI_C[index] += new Color(0, 0, 0, 3f * Time.deltaTime); //Cena bilety
+            index = 10; guiUpBelka.GUI_C[index] += new Color(0, 0, 0, 3f * Time.deltaTime); //Cena big
+            index = 14; guiUpBelka.GUI_S[index].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //PLN big
 
-            ID_Rect = 2; GUI_S[ID_Rect].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis jak dostać karnet
-            ID_Rect = 3; GUI_S[ID_Rect].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis opis
-            ID_Rect = 4; GUI_S[ID_Rect].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Przycisk kupna Bractwa
+            index = 2; GUI_S[index].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis jak dostać karnet
+            index = 3; GUI_S[index].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Napis opis
+            index = 4; GUI_S[index].normal.textColor += new Color(0, 0, 0, 3f * Time.deltaTime); //Przycisk kupna Bractwa
 
             if (przesunTlo <= 1f)
             {
@@ -602,22 +602,22 @@ public class BractwoW : MonoBehaviour
                     // Resets the city's selection string once the screen has opened.
                     miasto.IDWybor = "0";
                     
-                    ID_Rect = 0; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                    ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                    index = 0; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
+                    index = 1; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
 
                     //Zapisywanie wartości w tych Rektach
                     GUI_RS[0] = GUI_R[0];
                     GUI_RS[1] = GUI_R[1];
 
                     //Finałowe ustawienie Bordsu kolorów
-                    ID_Rect = 2; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 1f);
-                    ID_Rect = 4; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 1f);
-                    ID_Rect = 10; guiUpBelka.GUI_C[ID_Rect] = new Color(guiUpBelka.GUI_C[ID_Rect].r, guiUpBelka.GUI_C[ID_Rect].g, guiUpBelka.GUI_C[ID_Rect].b, 1f);
-                    ID_Rect = 14; guiUpBelka.GUI_S[ID_Rect].normal.textColor = new Color(guiUpBelka.GUI_S[ID_Rect].normal.textColor.r, guiUpBelka.GUI_S[ID_Rect].normal.textColor.g, guiUpBelka.GUI_S[ID_Rect].normal.textColor.b, 1f);
+                    index = 2; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 1f);
+                    index = 4; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 1f);
+                    index = 10; guiUpBelka.GUI_C[index] = new Color(guiUpBelka.GUI_C[index].r, guiUpBelka.GUI_C[index].g, guiUpBelka.GUI_C[index].b, 1f);
+                    index = 14; guiUpBelka.GUI_S[index].normal.textColor = new Color(guiUpBelka.GUI_S[index].normal.textColor.r, guiUpBelka.GUI_S[index].normal.textColor.g, guiUpBelka.GUI_S[index].normal.textColor.b, 1f);
 
-                    ID_Rect = 2; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1f);
-                    ID_Rect = 3; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1f);
-                    ID_Rect = 4; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1f);
+                    index = 2; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1f);
+                    index = 3; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1f);
+                    index = 4; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1f);
 
                     etapOn = 0;
                     AnimOn = false;
@@ -629,7 +629,7 @@ public class BractwoW : MonoBehaviour
     //==============================================Animacja zniknięcia OFF
     void AnimOFF()
     {
-        int ID_Rect;
+        int index;
 
         //Zapisanie Animacji
         if (etapOn == 0)
@@ -645,22 +645,22 @@ public class BractwoW : MonoBehaviour
             przesunTlo -= przesunTlo * 8f * Time.deltaTime;
             
             //Podlsunięcie elementów do góry
-            ID_Rect = 0; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 2; GUI_C[ID_Rect] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis
-            ID_Rect = 4; GUI_C[ID_Rect] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Cena bilety
-            ID_Rect = 23; GUI_C[ID_Rect] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Panel
+            index = 0; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
+            index = 1; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
+            index = 2; GUI_C[index] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis
+            index = 4; GUI_C[index] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Cena bilety
+            index = 23; GUI_C[index] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Panel
             // Particles fade faster (8 per second) than the rest, so they vanish first.
-            ID_Rect = 21; GUI_C[ID_Rect] -= new Color(0, 0, 0, 8f * Time.deltaTime); //Cząsteczki
-            ID_Rect = 10; guiUpBelka.GUI_C[ID_Rect] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Cena big
-            ID_Rect = 14; guiUpBelka.GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //PLN big
+            index = 21; GUI_C[index] -= new Color(0, 0, 0, 8f * Time.deltaTime); //Cząsteczki
+            index = 10; guiUpBelka.GUI_C[index] -= new Color(0, 0, 0, 3f * Time.deltaTime); //Cena big
+            index = 14; guiUpBelka.GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //PLN big
 
-            ID_Rect = 2; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis jak dostać karnet
-            ID_Rect = 3; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis opis
-            ID_Rect = 4; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Przycisk kupna
-            ID_Rect = 23; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Nazwa Zdol
-            ID_Rect = 24; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Co dodaje Zdol
-            ID_Rect = 25; GUI_S[ID_Rect].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Co dodaje Zdol
+            index = 2; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis jak dostać karnet
+            index = 3; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Napis opis
+            index = 4; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Przycisk kupna
+            index = 23; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Nazwa Zdol
+            index = 24; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Co dodaje Zdol
+            index = 25; GUI_S[index].normal.textColor -= new Color(0, 0, 0, 3f * Time.deltaTime); //Co dodaje Zdol
 
             //Zapisanie wszystkiego do notatek
             if (przesunTlo <= 1.0f)
@@ -697,29 +697,29 @@ public class BractwoW : MonoBehaviour
                     przesunTlo = 0f;
 
                     //Podlsunięcie elementów do góry - ostatecznie do oryginlanego miejsca
-                    ID_Rect = 0; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                    ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + (Liczba_400_H - przesunTlo), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                    index = 0; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
+                    index = 1; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + (Liczba_400_H - przesunTlo), GUI_RS[index].width, GUI_RS[index].height);
 
                     //Zapisywanie wartości w tych Rektach
                     GUI_RS[0] = GUI_R[0];
                     GUI_RS[1] = GUI_R[1];
 
                     //Finałowe ustawienie blądu kolorów
-                    ID_Rect = 2; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 0.0f);
-                    ID_Rect = 4; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 0.0f);
-                    ID_Rect = 23; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 0.0f);
+                    index = 2; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 0.0f);
+                    index = 4; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 0.0f);
+                    index = 23; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 0.0f);
                     // The particle colour goes back to full alpha so the next purchase shows
                     // particles again.
-                    ID_Rect = 21; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 1f);
-                    ID_Rect = 10; guiUpBelka.GUI_C[ID_Rect] = new Color(guiUpBelka.GUI_C[ID_Rect].r, guiUpBelka.GUI_C[ID_Rect].g, guiUpBelka.GUI_C[ID_Rect].b, 0f);
-                    ID_Rect = 14; guiUpBelka.GUI_S[ID_Rect].normal.textColor = new Color(guiUpBelka.GUI_S[ID_Rect].normal.textColor.r, guiUpBelka.GUI_S[ID_Rect].normal.textColor.g, guiUpBelka.GUI_S[ID_Rect].normal.textColor.b, 0f);
+                    index = 21; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 1f);
+                    index = 10; guiUpBelka.GUI_C[index] = new Color(guiUpBelka.GUI_C[index].r, guiUpBelka.GUI_C[index].g, guiUpBelka.GUI_C[index].b, 0f);
+                    index = 14; guiUpBelka.GUI_S[index].normal.textColor = new Color(guiUpBelka.GUI_S[index].normal.textColor.r, guiUpBelka.GUI_S[index].normal.textColor.g, guiUpBelka.GUI_S[index].normal.textColor.b, 0f);
 
-                    ID_Rect = 2; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
-                    ID_Rect = 3; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
-                    ID_Rect = 4; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
-                    ID_Rect = 23; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
-                    ID_Rect = 24; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
-                    ID_Rect = 25; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 0f);
+                    index = 2; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
+                    index = 3; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
+                    index = 4; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
+                    index = 23; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
+                    index = 24; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
+                    index = 25; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 0f);
 
                     etapOn = 0;
                     AnimOff = false;
@@ -731,7 +731,7 @@ public class BractwoW : MonoBehaviour
     //Animacja pojawnienia się Potków
     void AnimONPotion()
     {
-        int ID_Rect;
+        int index;
 
         //Zapisanie Animacji
         if (etapOnPotion == 0)
@@ -739,25 +739,25 @@ public class BractwoW : MonoBehaviour
             //Przesunięcie rzeczy w dół
             przesunY -= przesunY * 8f * Time.deltaTime;
 
-            ID_Rect = 2; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 3; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 4; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 5; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 6; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 7; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 11; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 2; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 3; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 4; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 5; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 6; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 7; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+            index = 11; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunY <= 1f)
             {
                 // The ease stops at 1, not 0, so the final offset is 389 scaled pixels.
                 przesunY = 1f;
-                ID_Rect = 2; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 3; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 4; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 5; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 6; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 7; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 11; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y - (Liczba_390_H - przesunY), GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 2; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 3; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 4; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 5; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 6; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 7; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
+                index = 11; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y - (Liczba_390_H - przesunY), GUI_RS[index].width, GUI_RS[index].height);
 
                 etapOnPotion = 1;
             }
@@ -853,7 +853,7 @@ public class BractwoW : MonoBehaviour
     //Animacja dostawania się potków z dwóch boków
     void AnimONPotionX()
     {
-        int ID_Rect;
+        int index;
 
         if (etapOnPotionX == 0)
         {
@@ -862,15 +862,15 @@ public class BractwoW : MonoBehaviour
                 // pixels to the right, which is the full offset, and then ease to their rest x.
                 przesunX = Liczba_550_W;
 
-                ID_Rect = 13; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 14; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 17; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 18; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 13; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 14; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 17; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 18; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
 
                 // Here ID_Pakietu is the brother 1..3, so Potki must hold three entries, each with
                 // two textures.
-                ID_Rect = 15; GUI_S[ID_Rect].normal.background = Potki[ID_Pakietu - 1].texture[0];
-                ID_Rect = 16; GUI_S[ID_Rect].normal.background = Potki[ID_Pakietu - 1].texture[1];
+                index = 15; GUI_S[index].normal.background = Potki[ID_Pakietu - 1].texture[0];
+                index = 16; GUI_S[index].normal.background = Potki[ID_Pakietu - 1].texture[1];
 
                 etapOnPotionX = 1;
             }
@@ -881,19 +881,19 @@ public class BractwoW : MonoBehaviour
             // This ease removes 10*dt per frame, a little faster than the vertical panels.
             przesunX -= przesunX * 10f * Time.deltaTime;
 
-            ID_Rect = 13; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 14; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 17; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-            ID_Rect = 18; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 13; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+            index = 14; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+            index = 17; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+            index = 18; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunX <= 1f)
             {
                 przesunX = 0f;
 
-                ID_Rect = 13; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 14; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 17; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
-                ID_Rect = 18; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_550_W - przesunX), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 13; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 14; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 17; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
+                index = 18; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_550_W - przesunX), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
 
                 etapOnPotionX = 0;
                 AnimOnPotionX = false;
@@ -903,19 +903,19 @@ public class BractwoW : MonoBehaviour
 
     void AnimPotions()
     {
-        int ID_Rect;
+        int index;
 
         if (etapPotion == 0)
         {
             przesunBrother -= przesunBrother * 10f * Time.deltaTime;
 
             // Rect 1 slides left by up to 85 scaled pixels while the purchase runs.
-            ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_85_W - przesunBrother), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 1; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_85_W - przesunBrother), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunBrother <= 1f)
             {
                 przesunBrother = 1f;
-                ID_Rect = 1; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x - (Liczba_85_W - przesunBrother), GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 1; GUI_R[index] = new Rect(GUI_RS[index].x - (Liczba_85_W - przesunBrother), GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);
                 przesunPotion_1 = 1f;
                 etapPotion = 1;
             }
@@ -925,13 +925,13 @@ public class BractwoW : MonoBehaviour
             przesunPotion_1 += przesunPotion_1 * 15f * Time.deltaTime;
             // Pakiet_Tymczasowo + 7 picks rect 8, 9 or 10, the brother that was bought, and pushes
             // it down until it has moved 100 scaled pixels.
-            ID_Rect = Pakiet_Tymczasowo + 7; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = Pakiet_Tymczasowo + 7; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
             if (przesunPotion_1 >= Liczba_100__H)
             {
                 przesunPotion_1 = 1f;
 
                 // The flying item (rect 19) takes the bought brother's texture before it rises.
-                ID_Rect = Pakiet_Tymczasowo + 7; GUI_S[19].normal.background = GUI_S[ID_Rect].normal.background;
+                index = Pakiet_Tymczasowo + 7; GUI_S[19].normal.background = GUI_S[index].normal.background;
                 etapPotion = 2;
             }
         }
@@ -945,12 +945,12 @@ public class BractwoW : MonoBehaviour
             }
 
             przesunPotion_1 += przesunPotion_1 * 15f * Time.deltaTime;
-            ID_Rect = 19; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 19; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunPotion_1 >= Liczba_360_H)
             {
                 przesunPotion_1 = Liczba_360_H;
-                ID_Rect = 19; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 19; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
                 przesunPotion_1 = 1f;
                 etapPotion = 3;
             }
@@ -962,13 +962,13 @@ public class BractwoW : MonoBehaviour
             // An even ability index is always the left potion (15), matching the mapping in SGUI.
             if (IdZdolnosci % 2 == 0)
             {
-                ID_Rect = 15;
+                index = 15;
             }
             else
             {
-                ID_Rect = 16;
+                index = 16;
             }
-            GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunPotion_1 >= Liczba_100__H)
             {
@@ -985,12 +985,12 @@ public class BractwoW : MonoBehaviour
         else if (etapPotion == 4)
         {
             przesunPotion_1 += przesunPotion_1 * 15f * Time.deltaTime;
-            ID_Rect = 19; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+            index = 19; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
 
             if (przesunPotion_1 >= Liczba_360_H)
             {
                 przesunPotion_1 = Liczba_360_H;
-                ID_Rect = 19; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x, GUI_RS[ID_Rect].y + przesunPotion_1, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);
+                index = 19; GUI_R[index] = new Rect(GUI_RS[index].x, GUI_RS[index].y + przesunPotion_1, GUI_RS[index].width, GUI_RS[index].height);
                 przesunPotion_1 = 1f;
                 etapPotion = 5;
             }
@@ -1019,20 +1019,20 @@ public class BractwoW : MonoBehaviour
                     ZdolnosciDodaj();
 
                     // The ability panel takes rect 24's x and becomes opaque to show the result.
-                    ID_Rect = 23; GUI_R[ID_Rect] = new Rect(GUI_R[24].x, GUI_R[23].y, GUI_R[23].width, GUI_R[23].height); //pozycja z opisem
-                    ID_Rect = 23; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1); //Opis
-                    ID_Rect = 24; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1); //Opis
-                    ID_Rect = 25; GUI_S[ID_Rect].normal.textColor = new Color(GUI_S[ID_Rect].normal.textColor.r, GUI_S[ID_Rect].normal.textColor.g, GUI_S[ID_Rect].normal.textColor.b, 1); //Opis
-                    ID_Rect = 23; GUI_C[ID_Rect] = new Color(GUI_C[ID_Rect].r, GUI_C[ID_Rect].g, GUI_C[ID_Rect].b, 1f); //Napis u dołu
+                    index = 23; GUI_R[index] = new Rect(GUI_R[24].x, GUI_R[23].y, GUI_R[23].width, GUI_R[23].height); //pozycja z opisem
+                    index = 23; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1); //Opis
+                    index = 24; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1); //Opis
+                    index = 25; GUI_S[index].normal.textColor = new Color(GUI_S[index].normal.textColor.r, GUI_S[index].normal.textColor.g, GUI_S[index].normal.textColor.b, 1); //Opis
+                    index = 23; GUI_C[index] = new Color(GUI_C[index].r, GUI_C[index].g, GUI_C[index].b, 1f); //Napis u dołu
                     // Adding 1000 scaled pixels pushes the selection UI off the right edge of the
                     // screen instead of hiding it. AnimOFF restores it from GUI_RS.
-                    ID_Rect = 5; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Cena bilety
-                    ID_Rect = 6; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Opis
-                    ID_Rect = 7; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Tło
-                    ID_Rect = 11; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Ciągniki
-                    ID_Rect = 13; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Tło Na Potki
-                    ID_Rect = 14; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height); //Grupa Potków boków
-                    ID_Rect = 18; GUI_R[ID_Rect] = new Rect(GUI_RS[ID_Rect].x + Liczba_1000_W, GUI_RS[ID_Rect].y, GUI_RS[ID_Rect].width, GUI_RS[ID_Rect].height);//PRZYCISK
+                    index = 5; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Cena bilety
+                    index = 6; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Opis
+                    index = 7; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Tło
+                    index = 11; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Ciągniki
+                    index = 13; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Tło Na Potki
+                    index = 14; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height); //Grupa Potków boków
+                    index = 18; GUI_R[index] = new Rect(GUI_RS[index].x + Liczba_1000_W, GUI_RS[index].y, GUI_RS[index].width, GUI_RS[index].height);//PRZYCISK
 
                     GUI_S[0].normal.background = GUI_S[0].onFocused.background;
                     etapLocal = 1;
