@@ -24,7 +24,7 @@ public class OknoKomunikatu : MonoBehaviour {
 		public bool P, L;
     GameObject LG;
     Languages LG_Script;
-    string KategoiaStart;
+    string KategoriaStart;
 		public float Liczba_25__H, Liczba_5___H;
 		public bool Stop;
 	void Start () {
