@@ -114,8 +114,7 @@ public class GUIKariera : MonoBehaviour
         for (int i = 0; i < GUI_S.Count; i++)
         {
             // Content offsets are scaled per axis from the 854x480 reference, like the rects.
-            Vector2 offset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-            GUI_S[i].contentOffset = offset;
+            GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
         }
     }
 
