@@ -154,8 +154,7 @@ public TubeStim tubeStim;
         {
             // The X offset scales by width and the Y offset by height, each against the 854x480
             // design size.
-            Vector2 yfix = new Vector2(GUI_SA[g].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[g].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
-            GUI_S[g].contentOffset = yfix;
+            GUI_S[g].contentOffset = new Vector2(GUI_SA[g].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[g].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
         }
     }
 	

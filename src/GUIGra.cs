@@ -61,8 +61,7 @@ public class GUIGra : MonoBehaviour {
 			GUI_RS.Add(GUI_R[i]);
 
 		for(int i = 0; i < GUI_S.Count; i++){
-			Vector2 offset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h")/480);
-			GUI_S[i].contentOffset = offset;}
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h")/480);}
 
 		Liczba_6___H = 6 * PlayerPrefs.GetFloat("Screen.h")/480;
 	}

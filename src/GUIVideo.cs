@@ -130,8 +130,7 @@ public class GUIVideo : MonoBehaviour
         for (var x = 0; x < GUI_S.Count; x++)
         {
             // Content offsets scale per axis, unlike font size, which uses the diagonal.
-            Vector2 padding = new Vector2(GUI_SA[x].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[x].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
-            GUI_S[x].contentOffset = padding;
+            GUI_S[x].contentOffset = new Vector2(GUI_SA[x].x * PlayerPrefs.GetFloat("Screen.w") / 854f, GUI_SA[x].y * PlayerPrefs.GetFloat("Screen.h") / 480f);
         }
     }
 

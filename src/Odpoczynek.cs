@@ -131,8 +131,7 @@ public class Odpoczynek : MonoBehaviour
 
         for (int i = 0; i < GUI_S.Count; i++)
         {
-            Vector2 wartosc_ = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854.0f, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480.0f);
-            GUI_S[i].contentOffset = wartosc_;
+            GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854.0f, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480.0f);
         }
 
         // Rects 2 to 5 start shifted left by przesunL so they can slide in during animation step

@@ -88,8 +88,7 @@ public class Powiadomienia : MonoBehaviour
 			GUI_RS.Add (GUI_R[w]);
 		}
 		for ( int x = 0; x < GUI_S.Count ; x++){	
-			Vector2 wsp = new Vector2(GUI_SA[x].x*PlayerPrefs.GetFloat("Screen.w")/854,GUI_SA[x].y*PlayerPrefs.GetFloat("Screen.h")/480);
-			GUI_S[x].contentOffset=wsp;
+			GUI_S[x].contentOffset = new Vector2(GUI_SA[x].x*PlayerPrefs.GetFloat("Screen.w")/854,GUI_SA[x].y*PlayerPrefs.GetFloat("Screen.h")/480);
 		}
 		for ( int z = 0; z < GUI_R.Count ; z++){	
 			GUI_R[z] = new Rect(GUI_RS[z].x-przesunX,GUI_RS[z].y+2,GUI_RS[z].width,GUI_RS[z].height);

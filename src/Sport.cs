@@ -118,8 +118,7 @@ public class Sport : MonoBehaviour
         //kontent text style...
         for (int i = 0; i < GUI_S.Count; i++)
         {
-            Vector2 vekt = new Vector2((GUI_SA[i].x) * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
-            GUI_S[i].contentOffset = vekt;
+            GUI_S[i].contentOffset = new Vector2((GUI_SA[i].x) * PlayerPrefs.GetFloat("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480);
         }
 
         //---Languages---:3      

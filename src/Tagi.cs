@@ -141,8 +141,7 @@ public class Tagi : MonoBehaviour
         for (int x = 0; x < GUI_S.Count; x++)
         {
             // Offsets are scaled per axis: x by width over 854 and y by height over 480.
-            Vector2 Temp = new Vector2((GUI_SA[x].x * PlayerPrefs.GetFloat("Screen.w")) / 854, (GUI_SA[x].y * PlayerPrefs.GetFloat("Screen.h")) / 480);
-            GUI_S[x].contentOffset = Temp;
+            GUI_S[x].contentOffset = new Vector2((GUI_SA[x].x * PlayerPrefs.GetFloat("Screen.w")) / 854, (GUI_SA[x].y * PlayerPrefs.GetFloat("Screen.h")) / 480);
         }
         //////ZAPISUJEMY POZYCJĘ ELEMENTÓW GUI I TEXTU NA STARCIE//////
 

@@ -70,8 +70,7 @@ public class TubeStim : MonoBehaviour {
 			GUI_RS.Add(GUI_R[i]);
 
 		for(int i = 0; i < GUI_S.Count; i++){
-			Vector2 offset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h")/480);
-			GUI_S[i].contentOffset = offset;}
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w")/854, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h")/480);}
 
 		Liczba_480_H = 480 * PlayerPrefs.GetFloat("Screen.h")/480;
 		Liczba_340_H = 340 * PlayerPrefs.GetFloat("Screen.h")/480;

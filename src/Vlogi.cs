@@ -148,9 +148,7 @@ public class Vlogi : MonoBehaviour
 		{
 			// Content offsets are scaled per axis against 854x480, unlike the fonts, which use the
 			// diagonal.
-			Vector2 wynik = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat ("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat ("Screen.h") / 480);
-			
-			GUI_S[i].contentOffset = wynik;
+			GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat ("Screen.w") / 854, GUI_SA[i].y * PlayerPrefs.GetFloat ("Screen.h") / 480);
 		}
 
 		// The three action labels start from the localized text. Index 38 is compared against
