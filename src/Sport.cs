@@ -290,7 +290,7 @@ public class Sport : MonoBehaviour
             int schowek = Random.Range(0, Kulinarne_One_Nazwy.Count);
             VideoName1 = Kulinarne_One_Nazwy[schowek];
             Kulinarne_One_Nazwy.Remove(Kulinarne_One_Nazwy[schowek]);
-            schowek = Random.Range(0, Kulinarne_One_Nazwy.Count); ;
+            schowek = Random.Range(0, Kulinarne_One_Nazwy.Count);
             VideoName2 = Kulinarne_One_Nazwy[schowek];
             Kulinarne_One_Nazwy.Remove(Kulinarne_One_Nazwy[schowek]);
             schowek = Random.Range(0, Kulinarne_One_Nazwy.Count);

@@ -72,7 +72,7 @@ public class Tagi : MonoBehaviour
     {
         LG = GameObject.Find("Languages");
         LG_Script = LG.GetComponent<Languages>();
-        LG_Title = LG.GetComponent<LanguagesTitle>(); ;
+        LG_Title = LG.GetComponent<LanguagesTitle>();
 
         // Sizes are authored for a 854x480 reference screen and scaled to the stored screen size.
         // For example, 60 on a 960-pixel-high screen gives 120.
