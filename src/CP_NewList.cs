@@ -124,10 +124,10 @@ public class CP_NewList: MonoBehaviour {
 						if (idEnd == id){
 							end = true;
 							if(end){
-								SzablonListy BazaListow = new SzablonListy();
+								SzablonListy Szablon = new SzablonListy();
 								SzablonListyLanguages Languages = new SzablonListyLanguages();
-								BazaListow.nameElement = name;
-								BazaListow.IdTypListu = id;
+								Szablon.nameElement = name;
+								Szablon.IdTypListu = id;
 
 								Languages.Temat = temat;
 								Languages.Uzytkownik = uzytkownik;
@@ -140,10 +140,10 @@ public class CP_NewList: MonoBehaviour {
 								Languages.suby = 0;
 								Languages.dzien = 0;
 								Languages.List = 0;
-								BazaListow.DataList = Languages;
-								this.BazaListow.Add(BazaListow);
+								Szablon.DataList = Languages;
+								this.BazaListow.Add(Szablon);
 
-								BazaListow = null;
+								Szablon = null;
 								name = "";
 								uzytkownik = "";
 								temat = "";

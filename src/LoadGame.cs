@@ -260,16 +260,16 @@ public class LoadGame : MonoBehaviour
 							//Tekst
 							for (int z = 0; z<cp_NewList.BazaListow[g].DataList.text.Count;z++)
 							{
-								string name = cp_NewList.BazaListow[g].DataList.text[z] + string.Empty;
-								if(name != string.Empty)
+								string line = cp_NewList.BazaListow[g].DataList.text[z] + string.Empty;
+								if(line != string.Empty)
 								{
-									if(name[0] + string.Empty == "#")
+									if(line[0] + string.Empty == "#")
 									{
-										name = cp_NewList.BazaListow[g].DataList.text[z];
+										line = cp_NewList.BazaListow[g].DataList.text[z];
 										// The second character of a line starting with "#" is read
 										// as a digit index into Zmienne, e.g. "#2" gives 50 - 48 =
 										// 2; it must be below the saved variable count.
-										int id = name[1] -48;
+										int id = line[1] -48;
 										// An Id other than -1 is an index into Tag_NagrajTag and
 										// is shown in quotes; -1 means the saved Text is used as
 										// is.
