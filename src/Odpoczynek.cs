@@ -134,7 +134,7 @@ public class Odpoczynek : MonoBehaviour
             GUI_S[i].contentOffset = new Vector2(GUI_SA[i].x * PlayerPrefs.GetFloat("Screen.w") / 854.0f, GUI_SA[i].y * PlayerPrefs.GetFloat("Screen.h") / 480.0f);
         }
 
-        // Rects 2 to 5 start shifted left by przesunL so they can slide in during animation step
+        // Rects 2 to 5 start shifted left by przesunL so they can slide in during animation stage
         // 2.
         GUI_R[2] = new Rect(GUI_RS[2].x - przesunL, GUI_RS[2].y, GUI_RS[2].width, GUI_RS[2].height);
         GUI_R[3] = new Rect(GUI_RS[3].x - przesunL, GUI_RS[3].y, GUI_RS[3].width, GUI_RS[3].height);
@@ -403,7 +403,7 @@ public class Odpoczynek : MonoBehaviour
         else if (postepOn == 1)
         {
             // Exponential ease: each frame removes a deltaTime-sized share of the remaining
-            // distance, so it never reaches zero by itself. The cutoff at 2 below ends the step.
+            // distance, so it never reaches zero by itself. The cutoff at 2 below ends the stage.
             przesun -= przesun * 6 * Time.deltaTime;
             GUI_R[1] = new Rect(GUI_RS[1].x, GUI_RS[1].y - (160.0f * PlayerPrefs.GetFloat("Screen.h") / 480.0f - przesun), GUI_RS[1].width, GUI_RS[1].height);//przesun
 

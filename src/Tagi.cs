@@ -195,8 +195,8 @@ public class Tagi : MonoBehaviour
     }
 
     /// <summary>
-    /// Creates one suggestion from another creator in two steps. Step 0 builds the suggestion and
-    /// its message variables once. Step 1 waits for a free moment to deliver it.
+    /// Creates one suggestion from another creator in two stages. Stage 0 builds the suggestion and
+    /// its message variables once. Stage 1 waits for a free moment to deliver it.
     /// </summary>
     void PropozycjaNagraniaTagu()
     {
@@ -236,7 +236,7 @@ public class Tagi : MonoBehaviour
             {
                 // Delivery waits until no notification is queued or showing and guiBack.GUI_C[6]
                 // is fully opaque. It also waits while Odpoczynek or Miasto is set. Until then,
-                // step 1 keeps retrying every frame.
+                // stage 1 keeps retrying every frame.
                 if (powiadomienia.kolejka == 0 && !powiadomienia.NewInfo)
                 {
                     if (guiBack.GUI_C[6].a >= 1 && !guiBack.Odpoczynek && !guiBack.Miasto)
@@ -461,8 +461,8 @@ public class Tagi : MonoBehaviour
     }
 
     /// <summary>
-    /// Enter animation. Step 0 prepares the data once. Step 1 slides the header down. Step 2 fades
-    /// in the chosen panel until GUI_C[2] is opaque.
+    /// Enter animation. Stage 0 prepares the data once. Stage 1 slides the header down. Stage 2
+    /// fades in the chosen panel until GUI_C[2] is opaque.
     /// </summary>
     void AnimGo()
     {
@@ -720,8 +720,8 @@ public class Tagi : MonoBehaviour
     }
 
     /// <summary>
-    /// Leaving the screen has three steps. Step 0 fades a cover in. Step 1 resets every screen to
-    /// its resting state in a single frame while covered. Step 2 fades the cover out.
+    /// Leaving the screen has three stages. Stage 0 fades a cover in. Stage 1 resets every screen
+    /// to its resting state in a single frame while covered. Stage 2 fades the cover out.
     /// </summary>
     void exit() //wychodzenie
     {
