@@ -189,7 +189,7 @@ static partial class GameScene
 		c.GUI_S = L(S(0, Lit, "dialog_panel"), S(22, Unlit), S(14, Unlit), S(18, Unlit, "dialog_button"), S(18, Unlit, "dialog_button"),
 			S(14, Lit), S(0, Unlit, "dim"));
 		c.GUI_C = Cs(7, Lit);
-		c.GUI_C[6] = C(0, 0, 0, 0);
+		c.GUI_C[6] = Black0;
 	}
 
 	static void Set(Powiadomienia c)

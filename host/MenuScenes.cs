@@ -94,8 +94,8 @@ static class MenuScenes
 				S(0, white, "bar"),
 				S(16, clear),
 				S(0, white, "social"));
-			m.GUI_C = L(C(1, 1, 1, 0), C(1, 1, 1, 1), C(0, 0, 0, 0), C(1, 1, 1, 0), C(1, 1, 1, 1),
-				C(1, 1, 1, 0), C(1, 1, 1, 0), C(1, 1, 1, 0), C(0, 0, 0, 0), C(1, 1, 1, 0));
+			m.GUI_C = L(clear, white, C(0, 0, 0, 0), clear, white,
+				clear, clear, clear, C(0, 0, 0, 0), clear);
 		});
 		Register reg = Add<Register>(root, r =>
 		{
@@ -129,7 +129,7 @@ static class MenuScenes
 			styles.Add(S(22, white));
 			styles.Add(S(26, clear));
 			r.GUI_S = styles;
-			r.GUI_C = L(C(0, 0, 0, 0), C(0.75f, 0, 0, 0), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1), C(1, 1, 1, 1));
+			r.GUI_C = L(C(0, 0, 0, 0), C(0.75f, 0, 0, 0), white, white, white, white, white, white);
 		});
 		AnimationVideo vid = Add<AnimationVideo>(root, v =>
 		{
