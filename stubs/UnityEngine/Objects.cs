@@ -34,7 +34,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		public bool activeSelf { get; internal set; } = true;
 		public Transform transform { get; private set; }
-		public GameObject gameObject { get { return this; } }
 
 		public GameObject(string name)
 		{

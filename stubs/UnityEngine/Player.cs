@@ -36,7 +36,6 @@ namespace UnityEngine
 			Screen.width = width; Screen.height = height;
 			Random.rng = seed.HasValue ? new System.Random(seed.Value) : new System.Random();
 			Advertisement.Reset();
-			Time.time = 0;
 			log.Clear(); keyQueue.Clear();
 			Input.down.Clear(); Input.held.Clear(); Input.up.Clear();
 			GUI.controls = new List<GUIControl>();
@@ -147,7 +146,7 @@ namespace UnityEngine
 				go.transform.SetParentRaw(null);
 			}
 			destroyQueue.Clear();
-			Time.time += dt; Time.timeSinceLevelLoad += dt;
+			Time.timeSinceLevelLoad += dt;
 			PlayerPrefs.Flush();
 			if (Application.pendingLevel != null)
 			{

@@ -37,7 +37,6 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; }
-		public static float time { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
 	}
 
