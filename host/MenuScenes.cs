@@ -1,5 +1,4 @@
 // Scenes 0-3 as the Inspector held them: Intro, Languages, Menu, ADS.
-using System.Collections.Generic;
 using DemoApplication;
 using UnityEngine;
 using static Inspector;

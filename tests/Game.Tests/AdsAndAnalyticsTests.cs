@@ -1,10 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
-using UnityEngine;
 using Xunit;
 
 public class AdsAndAnalyticsTests
