@@ -16,14 +16,14 @@ public class CentreTests
 	public void BellCountsWhatArrivedOpensTheCentreWhichClearsTheCountAndRestOrCityCloseItFirst()
 	{
 		using var p = Play.FromSave("f\tSuby_##\t300");   // the 100-subscriber letter comes at once
-		Assert.Equal("1", RestSaveSeen.Box(p, Count));
+		Assert.Equal("1", Seen.Box(p, Count));
 		p.Do("wait 0.1");  // three frames: a badge that changed its art on every pass would show the other one
 		Assert.Contains("[bell_count_new]", p.Screen);
 		p.Do("click bell", "wait 2");
 		p.See("Box \"Notifications\"");
 		p.See("Button \"100 subscribers!\"");
 		Assert.Contains("  text TextCzynnosc: Message\n", p.Screen);
-		Assert.Equal("", RestSaveSeen.Box(p, Count));
+		Assert.Equal("", Seen.Box(p, Count));
 		p.Do("click bell", "wait 2");
 		Assert.False(p.Shows("Notifications"));
 		Assert.DoesNotContain("  text ", p.Screen);
@@ -45,14 +45,14 @@ public class CentreTests
 		p.Do("click Career", "wait 2", "click Suggested tags", "click buy", "click career_exit", "wait 3", "click bell", "wait 2");
 		Assert.Single(Regex.Matches(p.Screen, "\\[letter_row\\]"));
 		foreach (string t in new[] { "Subscribers lost", "User GamerPro", "-70 subscribers", "Letter", "New letter" })
-			Assert.Contains(": " + t + "\n", RestSaveSeen.Texts(p));
+			Assert.Contains(": " + t + "\n", Seen.Texts(p));
 
 		p.Do("click Tag challenge", "wait 2");
 		p.See("Box \"Tag challenge\" (221,122");
-		string from = RestSaveSeen.Box(p, "(221,156,496,30)");
+		string from = Seen.Box(p, "(221,156,496,30)");
 		Assert.StartsWith("From: ", from);
 		p.See("[youtuber]");
-		string[] body = RestSaveSeen.Box(p, "(147,200,560,200)").Split(" / ");
+		string[] body = Seen.Box(p, "(147,200,560,200)").Split(" / ");
 		Assert.Equal(new[] { "Hi!", "I challenge you to record" }, body.Take(2));
 		Assert.Matches("^\".+\"$", body[2]);
 		Assert.Equal(from.Substring(6), body[5]);
@@ -72,16 +72,16 @@ public class CentreTests
 		p.Do("click Career", "wait 2", "click Suggested tags", "click buy", "click career_exit", "wait 3");
 		// Vlogs until a fan toast acts (one in three does) and leaves its notice; seed 7 makes it the same each run.
 		for (int i = 0; i < 4 && !p.History.Contains("Subscribers gained") && !p.History.Contains("Subscribers lost"); i++)
-			RestSaveSeen.RecordSimpleVlog(p);
+			Seen.RecordSimpleVlog(p);
 		p.Do("wait 6");
-		string centre = RestSaveSeen.Centre(p), letters = Letters(p);
+		string centre = Seen.Centre(p), letters = Letters(p);
 		foreach (string s in new[] { "100 subscribers!", "Tag challenge", "Your first video", "text Text1: User " })
 			Assert.Contains(s, centre);
 		p.Do("click rest", "wait 4", "click 0", "wait 3");
 
 		using var q = new Play(p.Data);
 		q.Do("click Start", "wait 1", "click Load game", "wait 6");
-		Assert.Equal(centre, RestSaveSeen.Centre(q));
+		Assert.Equal(centre, Seen.Centre(q));
 		Assert.Equal(letters, Letters(q));
 	}
 
@@ -90,13 +90,13 @@ public class CentreTests
 	{
 		using var p = Play.FromSave(Films.Concat(FanNotice).Concat(new[] { "i\t1#_centrum_IdTypListu_##\t1", "i\tIlosc_Wiadomosci_Centrum_Powiadomien_##\t2" }).ToArray());
 		p.Do("click Career", "wait 2", "click Suggested tags", "click buy", "click career_exit", "wait 3", "click bell", "wait 2");
-		Assert.Equal(3, Regex.Matches(RestSaveSeen.Texts(p), "TextCzynnosc").Count);
+		Assert.Equal(3, Regex.Matches(Seen.Texts(p), "TextCzynnosc").Count);
 		p.Do("click Tag challenge", "wait 2");
 		p.See("Box \"Tag challenge\" (221,122");
-		Assert.Contains("I challenge you to record", RestSaveSeen.Box(p, "(147,200,560,200)"));
+		Assert.Contains("I challenge you to record", Seen.Box(p, "(147,200,560,200)"));
 		p.Do("click Close", "wait 2", "click Your first video", "wait 2");
 		p.See("Box \"Your first video\" (221,122");
-		Assert.StartsWith("Congratulations!", RestSaveSeen.Box(p, "(147,200,560,200)"));
+		Assert.StartsWith("Congratulations!", Seen.Box(p, "(147,200,560,200)"));
 	}
 
 	[Fact]
@@ -128,8 +128,8 @@ public class CentreTests
 		foreach (string row in rows)
 		{
 			p.Do("click " + row, "wait 2");
-			s += RestSaveSeen.Box(p, "(221,122,496,30)") + " | " + RestSaveSeen.Box(p, "(221,156,496,30)") + " | " + Regex.Match(p.Screen, "\\(147,122,64,64\\) \\[(.*)\\]").Groups[1].Value
-				+ " | " + RestSaveSeen.Box(p, "(147,200,560,200)") + "\n";
+			s += Seen.Box(p, "(221,122,496,30)") + " | " + Seen.Box(p, "(221,156,496,30)") + " | " + Regex.Match(p.Screen, "\\(147,122,64,64\\) \\[(.*)\\]").Groups[1].Value
+				+ " | " + Seen.Box(p, "(147,200,560,200)") + "\n";
 			p.Do("click Close", "wait 2");
 		}
 		p.Do("click bell", "wait 2");

@@ -2,7 +2,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>rest, day end, save and load.</summary>
+/// <summary>Rest, day end, save and load.</summary>
 public class RestAndSaveTests
 {
 	// The Vlogs career element bought in a save (the Videos button in the top bar's second row).
@@ -14,19 +14,19 @@ public class RestAndSaveTests
 		using var p = Play.FromSave(Vlogs.Concat(new[] { "f\tKariera_IndexExp_Filmy_1\t1", "f\tSuby_##\t300", "i\t#_partnershipON\t1",
 			"f\t#_TubeTycoon_Vlogi_Zainteresowanie_0\t40" }).ToArray());
 		p.Do("click Videos", "wait 2");
-		p.Do("click " + RestSaveSeen.Nth(p, "Button \"RECORD\"", 1), "wait 2", "click vlog_record", "wait 3");
+		p.Do("click " + Seen.Nth(p, "Button \"RECORD\"", 1), "wait 2", "click vlog_record", "wait 3");
 		p.Do("click rest");
 		p.See("You cannot rest while videos are in production");
 		Assert.False(p.Shows("is over"));
 		p.Do("wait 26", "click video_row", "wait 3", "click Videos", "wait 2");
 		p.See("Button \"DONE TODAY\"");
 		p.Do("click film_exit", "wait 3");
-		Assert.True(RestSaveSeen.Width(p, "exp_bar") < 300);
+		Assert.True(Seen.Width(p, "exp_bar") < 300);
 
 		p.Do("click rest", "wait 4");
 		p.See("Day 2 is over");
 		p.See("Level 1");
-		int[] m = RestSaveSeen.Money(p); // opening, games, vlogs, other, tax, brotherhood, store, rent, other costs, total
+		int[] m = Seen.Money(p); // opening, games, vlogs, other, tax, brotherhood, store, rent, other costs, total
 		Assert.Equal(95, m[0]);
 		Assert.True(m[2] > 0, "the partner's vlog earned nothing:\n" + p.Screen);
 		Assert.Equal((int)((m[1] + m[2] + m[3]) * 0.23f * -1), m[4]);
@@ -34,20 +34,20 @@ public class RestAndSaveTests
 		Assert.Equal(m[0] + m[1] + m[2] + m[4] + m[5] + m[6] + m[7], m[9]);
 
 		p.Do("click 0", "wait 3");
-		Assert.Equal(m[9] + " $", RestSaveSeen.Box(p, RestSaveSeen.Coins));
-		Assert.Equal("3", RestSaveSeen.Box(p, RestSaveSeen.Day));
-		Assert.Equal(300, RestSaveSeen.Width(p, "exp_bar"));
+		Assert.Equal(m[9] + " $", Seen.Box(p, Seen.Coins));
+		Assert.Equal("3", Seen.Box(p, Seen.Day));
+		Assert.Equal(300, Seen.Width(p, "exp_bar"));
 		p.Do("click Videos", "wait 2");
 		Assert.Equal(2, Regex.Matches(p.Screen, "Button \"RECORD\"").Count);
-		p.Do("click " + RestSaveSeen.Nth(p, "Button \"RECORD\"", 0), "wait 2");
-		Assert.InRange(RestSaveSeen.Width(p, "interest_fill"), 360 * (40 + 10) / 100, 360 * (40 + 29) / 100);
+		p.Do("click " + Seen.Nth(p, "Button \"RECORD\"", 0), "wait 2");
+		Assert.InRange(Seen.Width(p, "interest_fill"), 360 * (40 + 10) / 100, 360 * (40 + 29) / 100);
 	}
 
 	[Fact]
 	public void ExperienceOfTheDayRaisesTheLevelAtRestAddsAPointAndKeepsTheLeftover()
 	{
 		using var p = Play.FromSave(Vlogs.Concat(new[] { "f\tNow_Ener_##\t45", "i\tPunkty_Expa_##\t0" }).ToArray());
-		RestSaveSeen.RecordSimpleVlog(p);
+		Seen.RecordSimpleVlog(p);
 		GUIBack back = Play.Component<GUIBack>();
 		float xp = back.now_ener + back.NowyLvlExp;
 		Assert.True(xp >= 50, "the vlog brought too little experience: " + xp);
@@ -56,7 +56,7 @@ public class RestAndSaveTests
 		p.Do("click 0", "wait 3");
 		Assert.Equal(70, back.max_ener);
 		Assert.Equal(xp - 50, back.now_ener);
-		Assert.InRange(RestSaveSeen.Width(p, "energy_bar"), (int)(296 * (xp - 50) / 70) - 1, (int)(296 * (xp - 50) / 70) + 1);
+		Assert.InRange(Seen.Width(p, "energy_bar"), (int)(296 * (xp - 50) / 70) - 1, (int)(296 * (xp - 50) / 70) + 1);
 		p.Do("click Career", "wait 2");
 		p.See("Points: 1");
 	}
@@ -68,38 +68,38 @@ public class RestAndSaveTests
 			"f\tKariera_IndexExp_Gry_0\t1", "i\tGryH_##\t1", "i\tKarieraH_##\t2", "f\t#_TubeStim_Zainteresowanie_0\t20",
 			"f\t#_TubeTycoon_Vlogi_Zainteresowanie_0\t50");
 		p.Do("click Career", "wait 2", "click buy", "click career_exit", "wait 3");
-		RestSaveSeen.BuyStamina(p);
-		RestSaveSeen.RecordSimpleVlog(p);
+		Seen.BuyStamina(p);
+		Seen.RecordSimpleVlog(p);
 		p.Do("click rest", "wait 4");
 		p.See("Level 2");
 		p.See("Max energy 10");
-		int[] m = RestSaveSeen.Money(p);
+		int[] m = Seen.Money(p);
 		Assert.Equal(-50, m[5]);
 		Assert.True(m[2] > 0, "the partner's vlog earned nothing:\n" + p.Screen);
 		p.Do("click 0", "wait 3");
-		string[] hud = { RestSaveSeen.Box(p, RestSaveSeen.Subs), RestSaveSeen.Box(p, RestSaveSeen.Coins), RestSaveSeen.Box(p, RestSaveSeen.Videos), RestSaveSeen.Box(p, RestSaveSeen.Day) };
+		string[] hud = { Seen.Box(p, Seen.Subs), Seen.Box(p, Seen.Coins), Seen.Box(p, Seen.Videos), Seen.Box(p, Seen.Day) };
 		Assert.Equal(new[] { m[9] + " $", "1", "3" }, hud.Skip(1));
-		string centre = RestSaveSeen.Centre(p), games = RestSaveSeen.Games(p), panel = RestSaveSeen.SimpleVlogPanel(p);
+		string centre = Seen.Centre(p), games = Seen.Games(p), panel = Seen.SimpleVlogPanel(p);
 		Assert.Contains("Your first video", centre);
 
 		using var q = new Play(p.Data);
 		q.Do("click Start", "wait 1", "click Load game", "wait 6");
-		Assert.Equal(hud, new[] { RestSaveSeen.Box(q, RestSaveSeen.Subs), RestSaveSeen.Box(q, RestSaveSeen.Coins), RestSaveSeen.Box(q, RestSaveSeen.Videos), RestSaveSeen.Box(q, RestSaveSeen.Day) });
-		Assert.Equal(centre, RestSaveSeen.Centre(q));
-		Assert.Equal(games, RestSaveSeen.Games(q));
+		Assert.Equal(hud, new[] { Seen.Box(q, Seen.Subs), Seen.Box(q, Seen.Coins), Seen.Box(q, Seen.Videos), Seen.Box(q, Seen.Day) });
+		Assert.Equal(centre, Seen.Centre(q));
+		Assert.Equal(games, Seen.Games(q));
 		q.Do("click Career", "wait 2");
 		q.See("Points: 1");
 		q.See("[bought]");
 		q.Do("click career_exit", "wait 3", "click city", "wait 3");
-		RestSaveSeen.EnterBrotherhood(q);
+		Seen.EnterBrotherhood(q);
 		q.See("Button \"100\"");
-		RestSaveSeen.BackToOffice(q);
-		Assert.Equal(panel, RestSaveSeen.SimpleVlogPanel(q));
+		Seen.BackToOffice(q);
+		Assert.Equal(panel, Seen.SimpleVlogPanel(q));
 		q.Do("click Vlog:", "click vlog_record", "wait 3", "wait 26", "click video_row", "wait 3", "click rest", "wait 4");
 		q.See("Day 3 is over");
 		q.See("Level 2");
 		q.See("Max energy 10");
-		Assert.Equal(m[9], RestSaveSeen.Money(q)[0]);
+		Assert.Equal(m[9], Seen.Money(q)[0]);
 	}
 
 	[Fact]
@@ -120,24 +120,24 @@ public class RestAndSaveTests
 	public void PartnershipStartsAtTheRestThatEndsWith100SubscribersAndHoldsAfterALoad()
 	{
 		using var p = Play.FromSave(Vlogs.Concat(new[] { "f\tSuby_##\t97" }).ToArray());
-		RestSaveSeen.RecordSimpleVlog(p);
-		Assert.True(float.Parse(RestSaveSeen.Box(p, RestSaveSeen.Subs)) >= 100, p.Screen);
+		Seen.RecordSimpleVlog(p);
+		Assert.True(float.Parse(Seen.Box(p, Seen.Subs)) >= 100, p.Screen);
 		p.Do("click rest", "wait 4");
-		Assert.Equal(0, RestSaveSeen.Money(p)[2]);
+		Assert.Equal(0, Seen.Money(p)[2]);
 		p.Do("click 0", "wait 3");
 
 		using var q = new Play(p.Data);
 		q.Do("click Start", "wait 1", "click Load game", "wait 6");
-		RestSaveSeen.RecordSimpleVlog(q);
+		Seen.RecordSimpleVlog(q);
 		q.Do("click rest", "wait 4");
-		Assert.True(RestSaveSeen.Money(q)[2] > 0, "no coins after the partnership began:\n" + q.Screen);
+		Assert.True(Seen.Money(q)[2] > 0, "no coins after the partnership began:\n" + q.Screen);
 		q.Do("click 0", "wait 3", "click bell", "wait 2");
 		Assert.Single(Regex.Matches(q.Screen, "Button \"100 subscribers!\""));
 	}
 }
 
 /// <summary>What the printout shows, read the way a player reads it; and the few moves the tests repeat.</summary>
-static class RestSaveSeen
+static class Seen
 {
 	public const string Subs = "(410,62,130,28)", Coins = "(550,62,120,28)", Videos = "(680,62,70,28)", Day = "(760,62,84,28)";
 
