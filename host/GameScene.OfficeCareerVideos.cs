@@ -9,8 +9,6 @@ using static Inspector;
 
 static partial class GameScene
 {
-	static readonly Color White = C(1, 1, 1, 1), Clear = C(1, 1, 1, 0), Black0 = C(0, 0, 0, 0);
-
 	static void Set(GUIBack c)
 	{
 		// A new game (Register.DeleteSave's values; LoadGame does not load a fresh game).

@@ -9,6 +9,8 @@ static class Inspector
 
 	public static Color C(float r, float g, float b, float a) { return new Color(r, g, b, a); }
 
+	public static readonly Color White = C(1, 1, 1, 1), Clear = C(1, 1, 1, 0), Black0 = C(0, 0, 0, 0);
+
 	/// <summary>Blank placeholder art with a name.</summary>
 	public static Texture2D Tex(string name, int w = 64, int h = 64) { return new Texture2D(w, h) { name = name }; }
 

@@ -17,7 +17,7 @@ static class MenuScenes
 		{
 			w.LanguagesFile = LanguageFiles();
 			w.GUI_R = L(R(327, 160, 200, 50));
-			w.GUI_S = L(S(22, C(1, 1, 1, 1), "button"));
+			w.GUI_S = L(S(22, White, "button"));
 			w.odstep = 70;
 		});
 	}
@@ -28,7 +28,6 @@ static class MenuScenes
 		Skala();
 		GameObject root = Go("Menu");
 		skalaMenu scale = Add<skalaMenu>(root, s => { s.guir = R(0, 0, 854, 480); s.tlo = S(0, C(0, 0, 0, 1), "bar"); });
-		Color clear = C(1, 1, 1, 0), white = C(1, 1, 1, 1);
 		Menu menu = Add<Menu>(root, m =>
 		{
 			m.wersja = "1.0";
@@ -64,37 +63,37 @@ static class MenuScenes
 				R(317, 445, 220, 30),   // 27 site link
 				R(367, 250, 32, 32));   // 28 social icons (+39, +79)
 			m.GUI_S = L(
-				S(0, white, "menu_background"),
-				S(0, white, "panel"),
-				S(30, white, "start_button"),
-				S(14, clear),
-				S(22, clear, "button"),
-				new GUIStyle { fontSize = 22, normal = { textColor = clear, background = Tex("button") }, onNormal = { background = Tex("button_save") } },
-				S(22, clear, "button"),
-				S(22, clear, "button"),
-				S(0, clear, "next"),
-				S(0, clear, "caption_backdrop"),
-				S(0, clear, "caption_panel"),
-				S(22, white, "button"),
-				S(0, white, "panel"),
-				S(20, clear),
-				S(0, white, "caption_panel"),
-				S(0, white, "line"),
-				S(0, white, "line"),
-				S(24, clear),
-				S(18, clear),
-				S(0, white, "next"),
-				S(0, white, "panel"),
-				S(0, white, "panel"),
-				S(16, clear),
-				S(16, clear),
-				S(16, clear),
-				S(18, clear, "link_button"),
-				S(0, white, "bar"),
-				S(16, clear),
-				S(0, white, "social"));
-			m.GUI_C = L(clear, white, C(0, 0, 0, 0), clear, white,
-				clear, clear, clear, C(0, 0, 0, 0), clear);
+				S(0, White, "menu_background"),
+				S(0, White, "panel"),
+				S(30, White, "start_button"),
+				S(14, Clear),
+				S(22, Clear, "button"),
+				new GUIStyle { fontSize = 22, normal = { textColor = Clear, background = Tex("button") }, onNormal = { background = Tex("button_save") } },
+				S(22, Clear, "button"),
+				S(22, Clear, "button"),
+				S(0, Clear, "next"),
+				S(0, Clear, "caption_backdrop"),
+				S(0, Clear, "caption_panel"),
+				S(22, White, "button"),
+				S(0, White, "panel"),
+				S(20, Clear),
+				S(0, White, "caption_panel"),
+				S(0, White, "line"),
+				S(0, White, "line"),
+				S(24, Clear),
+				S(18, Clear),
+				S(0, White, "next"),
+				S(0, White, "panel"),
+				S(0, White, "panel"),
+				S(16, Clear),
+				S(16, Clear),
+				S(16, Clear),
+				S(18, Clear, "link_button"),
+				S(0, White, "bar"),
+				S(16, Clear),
+				S(0, White, "social"));
+			m.GUI_C = L(Clear, White, Black0, Clear, White,
+				Clear, Clear, Clear, Black0, Clear);
 		});
 		Register reg = Add<Register>(root, r =>
 		{
@@ -117,18 +116,18 @@ static class MenuScenes
 			rects.Add(R(127, 30, 600, 44));                                            // 31 title
 			rects.Add(R(227, 200, 400, 50));                                           // 32 loading
 			r.GUI_R = rects;
-			var styles = L(S(0, white, "backdrop"), S(24, clear, "register_button"), S(0, white, "form"), S(0, white, "form_header"),
-				S(18, white), S(18, white, "field"), S(18, white), S(0, white, "male"), S(0, white, "female"), S(18, white));
-			for (int i = 1; i <= 9; i++) styles.Add(S(0, white, "avatar" + i));
-			styles.Add(S(18, white));
+			var styles = L(S(0, White, "backdrop"), S(24, Clear, "register_button"), S(0, White, "form"), S(0, White, "form_header"),
+				S(18, White), S(18, White, "field"), S(18, White), S(0, White, "male"), S(0, White, "female"), S(18, White));
+			for (int i = 1; i <= 9; i++) styles.Add(S(0, White, "avatar" + i));
+			styles.Add(S(18, White));
 			Color[] swatches = { C(0.9f, 0.2f, 0.2f, 1), C(0.9f, 0.5f, 0.1f, 1), C(0.95f, 0.85f, 0.2f, 1), C(0.5f, 0.8f, 0.2f, 1), C(0.1f, 0.6f, 0.3f, 1),
 				C(0.2f, 0.7f, 0.8f, 1), C(0.2f, 0.4f, 0.9f, 1), C(0.5f, 0.3f, 0.8f, 1), C(0.9f, 0.4f, 0.7f, 1), C(0.5f, 0.5f, 0.5f, 1), C(0.15f, 0.15f, 0.15f, 1) };
 			for (int i = 0; i < 11; i++) styles.Add(S(0, swatches[i], i == 0 ? "swatch" : null));
-			styles.Add(S(0, white, "highlight"));
-			styles.Add(S(22, white));
-			styles.Add(S(26, clear));
+			styles.Add(S(0, White, "highlight"));
+			styles.Add(S(22, White));
+			styles.Add(S(26, Clear));
 			r.GUI_S = styles;
-			r.GUI_C = L(C(0, 0, 0, 0), C(0.75f, 0, 0, 0), white, white, white, white, white, white);
+			r.GUI_C = L(Black0, C(0.75f, 0, 0, 0), White, White, White, White, White, White);
 		});
 		AnimationVideo vid = Add<AnimationVideo>(root, v =>
 		{
@@ -161,7 +160,7 @@ static class MenuScenes
 	{
 		LanguagesObject("!");
 		GameObject root = Go("ADS");
-		Add<ADS>(root, a => { a.GUI_R = L(R(0, 0, 854, 480)); a.GUI_S = L(S(36, C(1, 1, 1, 1), "ads_background")); });
-		Add<LoaderTouchesController>(root, l => { l.gui_r = L(R(754, 20, 80, 80)); l.style = S(0, C(1, 1, 1, 1), "rewarded_ad"); l.time = 1; });
+		Add<ADS>(root, a => { a.GUI_R = L(R(0, 0, 854, 480)); a.GUI_S = L(S(36, White, "ads_background")); });
+		Add<LoaderTouchesController>(root, l => { l.gui_r = L(R(754, 20, 80, 80)); l.style = S(0, White, "rewarded_ad"); l.time = 1; });
 	}
 }
